@@ -664,7 +664,7 @@ namespace AIS220_Device_Monitor
                                         // The overlay Tag is an anonymous type, read through
                                         // dynamic. This relies on Microsoft.CSharp at runtime.
                                         if (control is NumericUpDown numeric && control.Tag != null && 
-                                            ((dynamic)control.Tag).ParameterID == details.Parameter_ID)
+                                            (bool)(((dynamic)control.Tag).ParameterID == details.Parameter_ID))
                                         {
                                             decimal numValue;
                                             if (decimal.TryParse(value, out numValue))

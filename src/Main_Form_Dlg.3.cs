@@ -1,4 +1,3 @@
-using VELRADOR_App_Version_Publisher;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -635,7 +634,7 @@ namespace AIS220_Device_Monitor
                                 Param_Row.Cells[3].Value = Param_Result.Last_Update_Time;
                                 Param_Row.Cells[4].Value = Global_Functions.Get_Parameter_Report_Type_Name(Parser.Current_Message_Type);
                             }
-                            Theme_Manager.Apply_To_Grid_Row(Param_Row);
+                            Theme_Manager.Apply_To_Grid_Row(Param_Row, false, false);
                             Param_Row.DefaultCellStyle.ForeColor = Global_Functions.Get_Parameter_Row_Color_According_To_Message_Type(Parser.Current_Message_Type);
                         }
                         Parameters_Events_Grid.Refresh();
@@ -1116,8 +1115,8 @@ namespace AIS220_Device_Monitor
             Params_Events_Data_List = new List<byte>();
             // Set Version To Form 
             this.Text = "AIS220 Device Monitor Version: " +
-                        Global_Functions.MAJOR_VERSION.ToString() + "." +
-                        Global_Functions.MINOR_VERSION.ToString("00");
+                        APP_CONST.SOFTWARE_MAJOR_VERSION.ToString() + "." +
+                        APP_CONST.SOFTWARE_MINOR_VERSION.ToString("00");
             // Do Default Operations 
             Is_Can_Change_BaudRate = true;
             ConnectButton.Enabled = true;
@@ -1160,9 +1159,9 @@ namespace AIS220_Device_Monitor
             System.Windows.Forms.MessageBox.Show("" +
                                                  "            AIS220 Device Monitor            \n" +
                                                  "                                                                              \n" +
-                                                 "            Major Version Number :  " + Global_Functions.MAJOR_VERSION.ToString() + "\n" +
+                                                 "            Major Version Number :  " + APP_CONST.SOFTWARE_MAJOR_VERSION.ToString() + "\n" +
                                                  "                                                                              \n" +
-                                                 "            Minor Version Number :  " + Global_Functions.MINOR_VERSION.ToString("00") + "\n" +
+                                                 "            Minor Version Number :  " + APP_CONST.SOFTWARE_MINOR_VERSION.ToString("00") + "\n" +
                                                  "                                                                              \n" +
                                                  "            Copyright (c) Sample Devices Ltd,2026                    \n" +
                                                  "                                                                              \n" +

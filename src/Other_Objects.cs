@@ -90,7 +90,7 @@ namespace AIS220_Device_Monitor
         public UInt16 Param_ID;
         public string Param_Name;
         public byte Param_Size;
-        public Int32 Param_Last_Value;
+        public long Param_Last_Value;
         public string Last_Update_Time;
 
         public Param_Result_Struct()
