@@ -173,6 +173,9 @@ namespace AIS220_Device_Monitor
                         // Moving the current cell away from the mask/value columns ends any
                         // editing on those cells.
                         Parameters_Grid.CurrentCell = Parameters_Grid[10, e.RowIndex];
+                        // The filter cells are read-only, so no end-edit follows; the parameter
+                        // list that is sent and saved is rebuilt here instead.
+                        Update_Params_List();
                     }
                 }
             }

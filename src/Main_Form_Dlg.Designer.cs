@@ -465,6 +465,7 @@ namespace AIS220_Device_Monitor
             // 
             this.Column_Filter_Mask.HeaderText = "Filter Mask (Hex)";
             this.Column_Filter_Mask.Name = "Column_Filter_Mask";
+            this.Column_Filter_Mask.ReadOnly = true;
             this.Column_Filter_Mask.SortMode = DataGridViewColumnSortMode.NotSortable;
             this.Column_Filter_Mask.Width = 80;
             // 
@@ -472,6 +473,7 @@ namespace AIS220_Device_Monitor
             // 
             this.Column_Filter_Value.HeaderText = "Filter Value (Hex)";
             this.Column_Filter_Value.Name = "Column_Filter_Value";
+            this.Column_Filter_Value.ReadOnly = true;
             this.Column_Filter_Value.SortMode = DataGridViewColumnSortMode.NotSortable;
             this.Column_Filter_Value.Width = 80;
             // 

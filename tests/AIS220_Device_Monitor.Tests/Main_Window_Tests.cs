@@ -74,6 +74,7 @@ namespace AIS220_Device_Monitor.Tests
                 D.Call("On_CAN_Engine_Parameter_Grid_Header_ID_Double_Click", null, new DataGridViewCellEventArgs(11, 0));
                 Assert.Equal("7FF", Grid[11, 0].Value);
                 Assert.Equal("1A0", Grid[12, 0].Value);
+                Assert.Equal(0x7FF, D.Get<System.Collections.Generic.List<CAN_Engine_Parameter_Object>>("Params_List")[0].Filter_Mask);
 
                 // Cancel leaves the cells as they were.
                 D.On_Dialog = Dlg => ((Button)Form_Driver.Member(Dlg, "Cancel_Button")).PerformClick();
