@@ -341,6 +341,7 @@ namespace AIS220_Device_Monitor
             this.tabControl1.Controls.Add(this.Page_Device_Logger);
             this.tabControl1.Dock = DockStyle.Fill;
             this.tabControl1.Name = "tabControl1";
+            this.tabControl1.Size = new Size(1184, 546);
             this.tabControl1.SelectedIndex = 0;
             // 
             // Page_CAN_Engine_Parameters
@@ -348,6 +349,8 @@ namespace AIS220_Device_Monitor
             this.Page_CAN_Engine_Parameters.Controls.Add(this.Parameters_Grid);
             this.Page_CAN_Engine_Parameters.Controls.Add(this.groupBox3);
             this.Page_CAN_Engine_Parameters.Name = "Page_CAN_Engine_Parameters";
+            this.Page_CAN_Engine_Parameters.Location = new Point(4, 22);
+            this.Page_CAN_Engine_Parameters.Size = new Size(1176, 520);
             this.Page_CAN_Engine_Parameters.Text = "CAN Engine Parameters";
             // 
             // Parameters_Grid
@@ -642,6 +645,8 @@ namespace AIS220_Device_Monitor
             // 
             this.Page_Global_Settings.Controls.Add(this.splitContainer9);
             this.Page_Global_Settings.Name = "Page_Global_Settings";
+            this.Page_Global_Settings.Location = new Point(4, 22);
+            this.Page_Global_Settings.Size = new Size(1176, 520);
             this.Page_Global_Settings.Text = "Global Settings";
             // 
             // splitContainer9
@@ -748,6 +753,8 @@ namespace AIS220_Device_Monitor
             this.Page4.Controls.Add(this.Always_Add_Parameter_Event_CheckBox);
             this.Page4.Controls.Add(this.Total_Parameters_Event_Count_Label);
             this.Page4.Name = "Page4";
+            this.Page4.Location = new Point(4, 22);
+            this.Page4.Size = new Size(1176, 520);
             this.Page4.Text = "Parameters Reports";
             // 
             // groupBox17
@@ -856,6 +863,8 @@ namespace AIS220_Device_Monitor
             this.Page_Device_Logger.Controls.Add(this.Open_Device_Logger_Button);
             this.Page_Device_Logger.Controls.Add(this.Reset_Logger_Events_From_GUI_Button);
             this.Page_Device_Logger.Name = "Page_Device_Logger";
+            this.Page_Device_Logger.Location = new Point(4, 22);
+            this.Page_Device_Logger.Size = new Size(1176, 520);
             this.Page_Device_Logger.Text = "Device Logger";
             // 
             // Logger_Grid
