@@ -29,7 +29,7 @@ namespace Device_Stand_In
         private const int RECORD_SIZE = 38;
 
         private static readonly object Write_Lock = new object();
-        private static FileStream Line;
+        private static FileStream Line_In, Line_Out;
         private static byte[] Version = { 1, 0, 1, 0 };
         private static byte[] Status = { 1, 0, 0, 1 };
         private static byte[] Globals = Default_Globals();
@@ -69,7 +69,8 @@ namespace Device_Stand_In
             // Both ends stay open here, so that the program closing and opening its end does not end
             // socat.
             FileStream Program_End = new FileStream(Port, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite);
-            Line = new FileStream(Device_End, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 1);
+            Line_In = new FileStream(Device_End, FileMode.Open, FileAccess.Read, FileShare.ReadWrite, 1);
+            Line_Out = new FileStream(Device_End, FileMode.Open, FileAccess.Write, FileShare.ReadWrite, 1);
             Console.WriteLine("Device stand-in on " + Port + " (SV " + Version[0] + "." + Version[1].ToString("00") + ", HV " + Version[2] + "." + Version[3].ToString("00") + ")");
 
             new Thread(Read_Line) { IsBackground = true }.Start();
@@ -136,7 +137,7 @@ namespace Device_Stand_In
             List<byte> Frame = null;
             bool Escape = false;
             byte[] Buffer = new byte[1];
-            while (Line.Read(Buffer, 0, 1) == 1)
+            while (Line_In.Read(Buffer, 0, 1) == 1)
             {
                 byte B = Buffer[0];
                 if (Upgrading)
@@ -298,8 +299,8 @@ namespace Device_Stand_In
         {
             lock (Write_Lock)
             {
-                Line.Write(Bytes, 0, Bytes.Length);
-                Line.Flush();
+                Line_Out.Write(Bytes, 0, Bytes.Length);
+                Line_Out.Flush();
             }
         }
 
