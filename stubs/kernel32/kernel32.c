@@ -153,6 +153,18 @@ static int list_add(char *out, int size, int *used, const char *first, const cha
     return 1;
 }
 
+/* Empties a double-NUL list and loads the file; returns 0 when there is no buffer to fill. */
+static int start_list(ini_file *ini, char *out, int size, const char *path)
+{
+    if (out == NULL || size <= 0)
+        return 0;
+    out[0] = '\0';
+    if (size > 1)
+        out[1] = '\0';
+    load(ini, path);
+    return 1;
+}
+
 int GetPrivateProfileString(const char *app, const char *key, const char *def, char *out, int size, const char *path)
 {
     ini_file ini;
@@ -179,12 +191,8 @@ int GetPrivateProfileSectionNamesA(char *out, int size, const char *path)
 {
     ini_file ini;
     int used = 0;
-    if (out == NULL || size <= 0)
+    if (!start_list(&ini, out, size, path))
         return 0;
-    out[0] = '\0';
-    if (size > 1)
-        out[1] = '\0';
-    load(&ini, path);
     for (int i = 0; i < ini.count; i++)
     {
         int seen = 0;
@@ -201,12 +209,8 @@ int GetPrivateProfileSection(const char *app, char *out, int size, const char *p
 {
     ini_file ini;
     int used = 0;
-    if (out == NULL || size <= 0)
+    if (!start_list(&ini, out, size, path))
         return 0;
-    out[0] = '\0';
-    if (size > 1)
-        out[1] = '\0';
-    load(&ini, path);
     for (int i = 0; i < ini.count; i++)
         if (app && strcasecmp(ini.entries[i].section, app) == 0 &&
             !list_add(out, size, &used, ini.entries[i].key, ini.entries[i].value))

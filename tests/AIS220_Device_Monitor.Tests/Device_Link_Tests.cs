@@ -114,13 +114,6 @@ namespace AIS220_Device_Monitor.Tests
             }
         }
 
-        /// <summary>Hands one received message to the form as the communication timer does.</summary>
-        private static Process_Message_Result Receive(Form_Driver D, byte[] Message)
-        {
-            Enet3_Manager.Incoming_Data_Buffer = new List<byte>(Message);
-            return (Process_Message_Result)D.Call("Process_Recieved_Message", Enet3_Manager.Incoming_Data_Buffer);
-        }
-
         private static byte[] Record(ushort Id, uint Header)
         {
             CAN_Engine_Parameter_Object P = new CAN_Engine_Parameter_Object
@@ -139,7 +132,7 @@ namespace AIS220_Device_Monitor.Tests
                 DataGridView Grid = D.Get<DataGridView>("Parameters_Grid");
 
                 D.Set("Send_Load_Version_Command", true);
-                Process_Message_Result Result = Receive(D, Serial_Line.Message(160, true, 1, 2, 10, 3, 0));
+                Process_Message_Result Result = D.Receive(Serial_Line.Message(160, true, 1, 2, 10, 3, 0));
                 Assert.Equal(1, Result.Message_Result);
                 Assert.Equal("The Device Is Connected", Result.Text_Result);
                 Assert.Equal("FD IDATA2E1 SV: 2.10 , HV: 3.00", D.Get<ToolStripStatusLabel>("Version_Status_Label").Text);
@@ -147,9 +140,9 @@ namespace AIS220_Device_Monitor.Tests
                 // Parameters in two messages; a record may span them.
                 D.Click("Load_CAN_Engine_Parameter_Button_Click");
                 byte[] Records = Record(1, 0x18FEF1).Concat(Record(3, 0x0CF004)).ToArray();
-                Assert.Equal(5, Receive(D, Ascii("207,1")).Message_Result);
-                Assert.Equal(5, Receive(D, Serial_Line.Message(161, false, 1, new byte[] { 161 }.Concat(Records.Take(50)).ToArray())).Message_Result);
-                Result = Receive(D, Serial_Line.Message(161, true, 2, new byte[] { 161 }.Concat(Records.Skip(50)).ToArray()));
+                Assert.Equal(5, D.Receive(Ascii("207,1")).Message_Result);
+                Assert.Equal(5, D.Receive(Serial_Line.Message(161, false, 1, new byte[] { 161 }.Concat(Records.Take(50)).ToArray())).Message_Result);
+                Result = D.Receive(Serial_Line.Message(161, true, 2, new byte[] { 161 }.Concat(Records.Skip(50)).ToArray()));
                 Assert.Equal(2, Result.Message_Result);
                 Assert.Equal("Succsessfully Finished To Load Parameters From Device.", Result.Text_Result);
                 Assert.Equal("18FEF1", Grid[2, 0].Value);
@@ -160,18 +153,18 @@ namespace AIS220_Device_Monitor.Tests
                 Assert.Equal("2", D.Get<Label>("Total_Valid_Params_Label").Text);
 
                 D.Click("Load_CAN_Engine_Parameter_Button_Click");
-                Result = Receive(D, Ascii("207,0"));
+                Result = D.Receive(Ascii("207,0"));
                 Assert.Equal(3, Result.Message_Result);
                 Assert.Equal("Have No Parameters Stored In Device.", Result.Text_Result);
 
                 D.Click("Send_CAN_Engine_Parameters_Button_Click");
-                Assert.Equal("Succsessfully Finished To Send Parameters.", Receive(D, Ascii("207,1")).Text_Result);
+                Assert.Equal("Succsessfully Finished To Send Parameters.", D.Receive(Ascii("207,1")).Text_Result);
                 D.Click("Send_CAN_Engine_Parameters_Button_Click");
-                Assert.Equal("Have Not Enough Room In Flash To Save All Parameters.", Receive(D, Ascii("207,0")).Text_Result);
+                Assert.Equal("Have Not Enough Room In Flash To Save All Parameters.", D.Receive(Ascii("207,0")).Text_Result);
 
                 Device_Global_Settings_Object Sent = new Device_Global_Settings_Object { Configuration_ID = 4321, Global_Settings_BitMask = 3, Debounce_Time_For_Ignition_Off = 7, FD_CAN_Baud_Rate = 3 };
                 D.Click("On_Load_CAN_Engine_Global_Settings_Button_Click");
-                Result = Receive(D, Serial_Line.Message(162, true, 1, Sent.Get_Params_As_Binary_List().ToArray()));
+                Result = D.Receive(Serial_Line.Message(162, true, 1, Sent.Get_Params_As_Binary_List().ToArray()));
                 Assert.Equal(2, Result.Message_Result);
                 Global_Settings_Grid_User_Ctrl Settings = D.Get<Global_Settings_Grid_User_Ctrl>("Device_Global_Settings_Grid");
                 Assert.Equal(4321, Settings.Get_Numeric_UINT16_Value(APP_CONST.Param__Configuration_ID));
@@ -181,7 +174,7 @@ namespace AIS220_Device_Monitor.Tests
                 Assert.Equal(3, Settings.Get_ComboBox_Value(APP_CONST.Param__FD_CAN_Baud_Rate));
 
                 D.Click("On_Set_CAN_Engine_Global_Settings_To_Defaults_Button_Click");
-                Assert.Equal("Succsessfully Finished To Set Global Parameters To There Defaults.", Receive(D, Ascii("207,1")).Text_Result);
+                Assert.Equal("Succsessfully Finished To Set Global Parameters To There Defaults.", D.Receive(Ascii("207,1")).Text_Result);
 
                 string Obd_Type = null, Ignition = null;
                 D.On_Dialog = Dlg =>
@@ -191,14 +184,14 @@ namespace AIS220_Device_Monitor.Tests
                     Dlg.Close();
                 };
                 D.Click("On_Get_Diagnostic_From_Device_Button_Click");
-                Assert.Equal(2, Receive(D, Serial_Line.Message(163, true, 1, 5, 5, 0, 1)).Message_Result);
+                Assert.Equal(2, D.Receive(Serial_Line.Message(163, true, 1, 5, 5, 0, 1)).Message_Result);
                 Assert.Equal("OBD KWP2000", Obd_Type);
                 Assert.Equal("Ignition Is On", Ignition);
 
                 // Reset is answered with a plain ACK, which a special ACK does not stand for.
                 D.Click("On_Do_Reset_To_Device_Button_Click");
-                Assert.Equal(5, Receive(D, Ascii("207,1")).Message_Result);
-                Result = Receive(D, new byte[] { 0xFF, 0xFF });
+                Assert.Equal(5, D.Receive(Ascii("207,1")).Message_Result);
+                Result = D.Receive(new byte[] { 0xFF, 0xFF });
                 Assert.Equal(1, Result.Message_Result);
                 Assert.Equal("Succsessfully Finished To Preform Reset To Device.", Result.Text_Result);
             }

@@ -75,6 +75,13 @@ namespace AIS220_Device_Monitor.Tests
 
         public object Call(string Name, params object[] Args) => Invoke(Form, Name, Args);
 
+        /// <summary>Hands one received message to the window as its communication timer does.</summary>
+        public Process_Message_Result Receive(byte[] Message)
+        {
+            Enet3_Manager.Incoming_Data_Buffer = new List<byte>(Message);
+            return (Process_Message_Result)Call("Process_Recieved_Message", Enet3_Manager.Incoming_Data_Buffer);
+        }
+
         /// <summary>Runs a click handler as the control would.</summary>
         public void Click(string Handler) => Call(Handler, null, EventArgs.Empty);
 

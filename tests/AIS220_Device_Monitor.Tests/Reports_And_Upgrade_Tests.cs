@@ -10,12 +10,6 @@ namespace AIS220_Device_Monitor.Tests
 {
     public class Reports_And_Upgrade_Tests
     {
-        private static Process_Message_Result Receive(Form_Driver D, byte[] Message)
-        {
-            Enet3_Manager.Incoming_Data_Buffer = new List<byte>(Message);
-            return (Process_Message_Result)D.Call("Process_Recieved_Message", Enet3_Manager.Incoming_Data_Buffer);
-        }
-
         [Fact]
         public void Logger_Events_Reassemble_Over_Several_Messages_And_An_Empty_Logger_Is_Reported()
         {
@@ -24,9 +18,9 @@ namespace AIS220_Device_Monitor.Tests
                 byte[] Wire = Global_Functions.Serialize_Events_List(new List<Device_Logger_Event_Object> { Logger_Tests.Make_Event(0, 3, 7), Logger_Tests.Make_Event(5, 6, 9) }).Skip(8).ToArray();
 
                 D.Click("On_Read_Device_Logger_Button_Click");
-                Assert.Equal(5, Receive(D, Serial_Line.Message(164, false, 1, new byte[] { 164 }.Concat(Wire.Take(4000)).ToArray())).Message_Result);
-                Assert.Equal(5, Receive(D, Serial_Line.Message(164, false, 2, new byte[] { 164 }.Concat(Wire.Skip(4000).Take(4000)).ToArray())).Message_Result);
-                Process_Message_Result Result = Receive(D, Serial_Line.Message(164, true, 3, new byte[] { 164 }.Concat(Wire.Skip(8000)).ToArray()));
+                Assert.Equal(5, D.Receive(Serial_Line.Message(164, false, 1, new byte[] { 164 }.Concat(Wire.Take(4000)).ToArray())).Message_Result);
+                Assert.Equal(5, D.Receive(Serial_Line.Message(164, false, 2, new byte[] { 164 }.Concat(Wire.Skip(4000).Take(4000)).ToArray())).Message_Result);
+                Process_Message_Result Result = D.Receive(Serial_Line.Message(164, true, 3, new byte[] { 164 }.Concat(Wire.Skip(8000)).ToArray()));
                 Assert.Equal(2, Result.Message_Result);
                 Assert.Equal("Succsessfully Finished To Read Device Logger.", Result.Text_Result);
 
@@ -36,9 +30,9 @@ namespace AIS220_Device_Monitor.Tests
                 Assert.Equal(Logger_Tests.Make_Event(5, 6, 9).Snapshot_Data, ((Device_Logger_Event_Object)Grid[7, 1].Value).Snapshot_Data);
 
                 D.Click("On_Delete_Device_Logger_Button_Click");
-                Assert.Equal("Succsessfully Finished To Delete Device Logger.", Receive(D, Encoding.ASCII.GetBytes("207,1")).Text_Result);
+                Assert.Equal("Succsessfully Finished To Delete Device Logger.", D.Receive(Encoding.ASCII.GetBytes("207,1")).Text_Result);
                 D.Click("On_Read_Device_Logger_Button_Click");
-                Result = Receive(D, Encoding.ASCII.GetBytes("207,0"));
+                Result = D.Receive(Encoding.ASCII.GetBytes("207,0"));
                 Assert.Equal(3, Result.Message_Result);
                 Assert.Equal("Have No Logger Events Stored In Device.", Result.Text_Result);
             }
@@ -59,7 +53,7 @@ namespace AIS220_Device_Monitor.Tests
                 D.Call("On_CAN_Engine_Parameter_Grid_End_Edit", null, new DataGridViewCellEventArgs(2, 0));
 
                 // ID 1 = 88 in one byte, ID 2 = -3 in two, ID 3 = -70000 in four
-                Receive(D, Report(200, 0, 1, 1, 88, 0, 2, 2, 0xFF, 0xFD, 0, 3, 4, 0xFF, 0xFE, 0xEE, 0x90));
+                D.Receive(Report(200, 0, 1, 1, 88, 0, 2, 2, 0xFF, 0xFD, 0, 3, 4, 0xFF, 0xFE, 0xEE, 0x90));
                 Assert.Equal(3, Grid.RowCount);
                 Assert.Equal(new object[] { "1", "Vehicle Speed", "88" }, Enumerable.Range(0, 3).Select(C => Grid[C, 0].Value));
                 Assert.Equal("Unknown Parameter Name", Grid[1, 1].Value);
@@ -70,13 +64,13 @@ namespace AIS220_Device_Monitor.Tests
                 Assert.Equal("3", D.Get<Label>("Total_Parameters_Event_Count_Label").Text);
 
                 D.Get<CheckBox>("Show_Values_In_Hex_Format").Checked = true;
-                Receive(D, Report(203, 0, 1, 1, 0xFF));
+                D.Receive(Report(203, 0, 1, 1, 0xFF));
                 Assert.Equal(3, Grid.RowCount);
                 Assert.Equal("FFFFFFFFFFFFFFFF", Grid[2, 0].Value);
                 Assert.Equal("Fault Code Report", Grid[4, 0].Value);
 
                 D.Get<CheckBox>("Always_Add_Parameter_Event_CheckBox").Checked = true;
-                Receive(D, Report(201, 0, 1, 1, 0x10));
+                D.Receive(Report(201, 0, 1, 1, 0x10));
                 Assert.Equal(4, Grid.RowCount);
                 Assert.Equal("10", Grid[2, 3].Value);
                 Assert.Equal("4", D.Get<Label>("Total_Parameters_Event_Count_Label").Text);
