@@ -170,11 +170,10 @@ namespace AIS220_Device_Monitor
                         // how the cells are parsed with base 16.
                         Parameters_Grid[11, e.RowIndex].Value = Bit_Mask_Filter_Builder_Dialog.Result_Bit_Mask.ToString("X");
                         Parameters_Grid[12, e.RowIndex].Value = Bit_Mask_Filter_Builder_Dialog.Result_Value.ToString("X");
-                        // Moving the current cell away from the mask/value columns ends any
-                        // editing on those cells.
+                        // The current cell moves off the filter columns. They are read-only, so
+                        // no end-edit follows; the parameter list that is sent and saved is
+                        // rebuilt here instead.
                         Parameters_Grid.CurrentCell = Parameters_Grid[10, e.RowIndex];
-                        // The filter cells are read-only, so no end-edit follows; the parameter
-                        // list that is sent and saved is rebuilt here instead.
                         Update_Params_List();
                     }
                 }
