@@ -301,7 +301,7 @@ namespace AIS220_Device_Monitor
         /// </summary>
         private void Export_Button_Click(object sender, EventArgs e)
         {
-            SaveFileDialog S = new SaveFileDialog();
+            using SaveFileDialog S = new SaveFileDialog();
             S.Filter = "CSV Files (*.csv)|*.csv";
             S.FileName = "EDR_Event_Slot" + Event_Object.Slot_Index.ToString() + "_Seq" + Event_Object.Event_Sequence_Number.ToString() + ".csv";
 

@@ -148,7 +148,6 @@ namespace AIS220_Device_Monitor
                 {
                     ushort Bit_Mask = 0;
                     ushort Value = 0;
-                    Build_Parameter_BitMask_Filter_Dlg Bit_Mask_Filter_Builder_Dialog;
 
                     try
                     {
@@ -161,7 +160,7 @@ namespace AIS220_Device_Monitor
                     catch (Exception)
                     { }
 
-                    Bit_Mask_Filter_Builder_Dialog = new Build_Parameter_BitMask_Filter_Dlg(Bit_Mask, Value);
+                    using Build_Parameter_BitMask_Filter_Dlg Bit_Mask_Filter_Builder_Dialog = new Build_Parameter_BitMask_Filter_Dlg(Bit_Mask, Value);
                     Theme_Manager.Apply(Bit_Mask_Filter_Builder_Dialog);
 
                     if (DialogHelper.ShowCentered(Bit_Mask_Filter_Builder_Dialog, this) == DialogResult.OK)

@@ -528,7 +528,7 @@ namespace AIS220_Device_Monitor
                         // diagnostic command is finished first.
                         Reset_Communication_Variabels();
                         Set_Button_States(false);
-                        Diagnostic_Dlg Hlr = new Diagnostic_Dlg(Parser.Binary_Result_List[0],
+                        using Diagnostic_Dlg Hlr = new Diagnostic_Dlg(Parser.Binary_Result_List[0],
                                                                 Parser.Binary_Result_List[1],
                                                                 Parser.Binary_Result_List[2],
                                                                 Parser.Binary_Result_List[3]);

@@ -258,7 +258,7 @@ namespace AIS220_Device_Monitor
 					Device_Logger_Event_Object Logger_Event = (Device_Logger_Event_Object)Logger_Grid[7, e.RowIndex].Value;
 					if (Logger_Event != null)
 					{
-						Device_Logger_Event_Details_Dlg Logger_Event_Details_Dlg = new Device_Logger_Event_Details_Dlg(Logger_Event);
+						using Device_Logger_Event_Details_Dlg Logger_Event_Details_Dlg = new Device_Logger_Event_Details_Dlg(Logger_Event);
 						Logger_Event_Details_Dlg.ShowDialog(this);
 					}
 					else
@@ -282,7 +282,7 @@ namespace AIS220_Device_Monitor
 				return;
 			}
 
-			SaveFileDialog Save_Logger_File_Dlg = new SaveFileDialog();
+			using SaveFileDialog Save_Logger_File_Dlg = new SaveFileDialog();
 			Save_Logger_File_Dlg.Filter = "AIS220 Device Logger Files (*.edrlog)|*.edrlog";
 			// The suggested file name carries a local timestamp, so repeated saves do not propose
 			// the same name.
@@ -330,7 +330,7 @@ namespace AIS220_Device_Monitor
 		/// </summary>
 		private void On_Open_Device_Logger_Button_Click(object sender, EventArgs e)
 		{
-			OpenFileDialog Open_Logger_File_Dlg = new OpenFileDialog();
+			using OpenFileDialog Open_Logger_File_Dlg = new OpenFileDialog();
 			Open_Logger_File_Dlg.Filter = "AIS220 Device Logger Files (*.edrlog)|*.edrlog|All Files (*.*)|*.*";
 
 			if (Open_Logger_File_Dlg.ShowDialog() == DialogResult.OK)
