@@ -567,6 +567,9 @@ namespace AIS220_Device_Monitor
                         Param_Result_Struct Param_Result = new Param_Result_Struct();
                         // Parse all data 
                         int Index = 0;
+                        // The UINT8 and UINT16 event types carry unsigned values.
+                        bool Is_Unsigned_Event = Parser.Current_Message_Type == ENET3_MESSAGES_IDS.USAGE_VALUE_EVENT_UINT8 ||
+                                                 Parser.Current_Message_Type == ENET3_MESSAGES_IDS.USAGE_VALUE_EVENT_UINT16;
                         // Each record is a 2-byte ID, a 1-byte size, and then the value. Its
                         // length is 3 + size when the size is 1 or 2, and 7 for any other size
                         // byte.
@@ -578,17 +581,17 @@ namespace AIS220_Device_Monitor
                             // time sent by the device.
                             Param_Result.Last_Update_Time = Global_Functions.Get_Time_In_Long_Format();
                             Param_Result.Param_Name = Get_Parameter_Name_From_Parameter_ID(Param_Result.Param_ID);
-                            // Values are read as signed and widened to long. A size of 1 reads an
-                            // sbyte, a size of 2 reads an int16, and any other size reads 4 bytes
-                            // as an int32.
+                            // Values are widened to long. A size of 1 reads a byte, a size of 2
+                            // reads a 16-bit value, unsigned for the unsigned event types and
+                            // signed for the others, and any other size reads 4 bytes as an int32.
                             if (Param_Result.Param_Size == 1)
                             {
-                                Param_Result.Param_Last_Value = (long)Global_Functions.Get_SBYTE(Params_Events_Data_List, ref Index);
+                                Param_Result.Param_Last_Value = Is_Unsigned_Event ? Global_Functions.Get_BYTE(Params_Events_Data_List, ref Index) : (long)Global_Functions.Get_SBYTE(Params_Events_Data_List, ref Index);
                             }
                             else
                                 if (Param_Result.Param_Size == 2)
                             {
-                                Param_Result.Param_Last_Value = (long)Global_Functions.Get_INT16(Params_Events_Data_List, ref Index);
+                                Param_Result.Param_Last_Value = Is_Unsigned_Event ? Global_Functions.Get_UINT16(Params_Events_Data_List, ref Index) : (long)Global_Functions.Get_INT16(Params_Events_Data_List, ref Index);
                             }
                             else
                             {

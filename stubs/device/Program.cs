@@ -11,7 +11,7 @@
 // Lines typed on its standard input:
 //   status 5,5,0,1           the four diagnostic status bytes (communication bits, OBD type,
 //                            errors, ignition)
-//   report 200 1=88 2=-3     sends a parameter report of that type (200 to 203)
+//   report 202 1=88 2=-3     sends a parameter report of that type (200 to 203)
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -116,7 +116,9 @@ namespace Device_Stand_In
                     string[] Pair = Record.Split('=');
                     ushort Id = Convert.ToUInt16(Pair[0], 16);
                     int Value = int.Parse(Pair[1]);
-                    int Size = (Value >= sbyte.MinValue && Value <= sbyte.MaxValue) ? 1 : (Value >= short.MinValue && Value <= short.MaxValue) ? 2 : 4;
+                    // Types 200 and 201 carry unsigned values, 202 and 203 signed ones.
+                    int Size = Type <= 201 ? (Value >= 0 && Value <= byte.MaxValue ? 1 : Value >= 0 && Value <= ushort.MaxValue ? 2 : 4)
+                                           : (Value >= sbyte.MinValue && Value <= sbyte.MaxValue) ? 1 : (Value >= short.MinValue && Value <= short.MaxValue) ? 2 : 4;
                     Data.Add((byte)(Id >> 8));
                     Data.Add((byte)Id);
                     Data.Add((byte)Size);

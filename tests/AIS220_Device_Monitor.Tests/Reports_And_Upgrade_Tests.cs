@@ -42,7 +42,7 @@ namespace AIS220_Device_Monitor.Tests
             Serial_Line.Message(Type, true, 1, new byte[] { (byte)Type }.Concat(Records).ToArray());
 
         [Fact]
-        public void Reports_Show_Signed_Values_Of_Each_Size_Update_Their_Row_Or_Add_One()
+        public void Reports_Show_Unsigned_Or_Signed_Values_Of_Each_Size_Update_Their_Row_Or_Add_One()
         {
             using (Form_Driver D = new Form_Driver())
             {
@@ -52,21 +52,24 @@ namespace AIS220_Device_Monitor.Tests
                 Params[6, 0].Value = "8";
                 D.Call("On_CAN_Engine_Parameter_Grid_End_Edit", null, new DataGridViewCellEventArgs(2, 0));
 
-                // ID 1 = 88 in one byte, ID 2 = -3 in two, ID 3 = -70000 in four
-                D.Receive(Report(200, 0, 1, 1, 88, 0, 2, 2, 0xFF, 0xFD, 0, 3, 4, 0xFF, 0xFE, 0xEE, 0x90));
+                // A periodic report's values are unsigned: ID 1 = 200 in one byte, ID 2 = 65533 in
+                // two; ID 3 = -70000 in four
+                D.Receive(Report(200, 0, 1, 1, 0xC8, 0, 2, 2, 0xFF, 0xFD, 0, 3, 4, 0xFF, 0xFE, 0xEE, 0x90));
                 Assert.Equal(3, Grid.RowCount);
-                Assert.Equal(new object[] { "1", "Vehicle Speed", "88" }, Enumerable.Range(0, 3).Select(C => Grid[C, 0].Value));
+                Assert.Equal(new object[] { "1", "Vehicle Speed", "200" }, Enumerable.Range(0, 3).Select(C => Grid[C, 0].Value));
                 Assert.Equal("Unknown Parameter Name", Grid[1, 1].Value);
-                Assert.Equal("-3", Grid[2, 1].Value);
+                Assert.Equal("65533", Grid[2, 1].Value);
                 Assert.Equal("-70000", Grid[2, 2].Value);
                 Assert.Equal("Periodic Report", Grid[4, 0].Value);
                 Assert.Equal(Global_Functions.Get_Parameter_Row_Color_According_To_Message_Type(200), Grid.Rows[0].DefaultCellStyle.ForeColor);
                 Assert.Equal("3", D.Get<Label>("Total_Parameters_Event_Count_Label").Text);
 
                 D.Get<CheckBox>("Show_Values_In_Hex_Format").Checked = true;
-                D.Receive(Report(203, 0, 1, 1, 0xFF));
+                // A fault code report's values are signed: ID 1 = -1, ID 2 = -3
+                D.Receive(Report(203, 0, 1, 1, 0xFF, 0, 2, 2, 0xFF, 0xFD));
                 Assert.Equal(3, Grid.RowCount);
                 Assert.Equal("FFFFFFFFFFFFFFFF", Grid[2, 0].Value);
+                Assert.Equal("FFFFFFFFFFFFFFFD", Grid[2, 1].Value);
                 Assert.Equal("Fault Code Report", Grid[4, 0].Value);
 
                 D.Get<CheckBox>("Always_Add_Parameter_Event_CheckBox").Checked = true;
