@@ -64,11 +64,11 @@ namespace AIS220_Device_Monitor
             Open_File_Dlg.FilterIndex = 1;
             if (Open_File_Dlg.ShowDialog() == DialogResult.OK)
             {
-                // The version list is cleared before the new file is parsed, so a file that fails
-                // validation leaves an empty list rather than versions from the previous file.
+                // The version list and the chosen version are cleared before the new file is
+                // parsed, so a file that fails validation leaves no version from the previous file
+                // and an upgrade cannot start.
                 Version_Id_Combo_Box.Items.Clear();
-                // The chosen file name is kept even when the file turns out to be invalid, so the
-                // empty-name check at the start of an upgrade still passes.
+                Vesrion_Upgrade_Section_Name = "";
                 Vesrion_Upgrade_File_Name = Open_File_Dlg.FileName;
                 if (VERSION_UPGRADE != null)
                 {

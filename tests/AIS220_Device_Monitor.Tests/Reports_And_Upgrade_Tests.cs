@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.IO.Ports;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using Xunit;
@@ -84,6 +85,14 @@ namespace AIS220_Device_Monitor.Tests
             }
         }
 
+        /// <summary>Makes the next file dialog choose Name, as typing it and pressing Open does.</summary>
+        private static void Pick_File(Form_Driver D, string Name) => D.On_Dialog = Dlg =>
+        {
+            OpenFileDialog Open = D.Get<OpenFileDialog>("Open_File_Dlg");
+            ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Open)).Text = Name;
+            ((Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Open)).PerformClick();
+        };
+
         [Fact]
         public void Upgrade_Answers_The_Information_Block_Each_Asked_Block_And_Ends_On_FFFF()
         {
@@ -95,6 +104,21 @@ namespace AIS220_Device_Monitor.Tests
                 SerialPort Port = D.Get<SerialPort>("PortConection");
                 Port.PortName = Line.Port_Name;
                 Port.Open();
+
+                // A version file that fails validation, opened after a good one, leaves no version
+                // to upgrade to, and nothing is sent.
+                string Broken_Name = Path.GetTempFileName() + ".ini";
+                File.WriteAllText(Broken_Name, "[Broken]\nBlocks=0001\n0=0102\n");
+                Pick_File(D, File_Name);
+                D.Click("On_Open_Version_File_Button_Click");
+                Assert.Equal("V1.01", D.Get<ComboBox>("Version_Id_Combo_Box").Text);
+                Pick_File(D, Broken_Name);
+                D.Click("On_Open_Version_File_Button_Click");
+                D.Click("On_Start_Device_Program_Update_Button_Click");
+                Assert.Contains("You Must Choose The Relevant Version From The File", D.Messages);
+                Assert.Equal(0, Line.Available);
+                File.Delete(Broken_Name);
+
                 Version_Upgrade_Manager Manager = new Version_Upgrade_Manager(File_Name);
                 D.Set("VERSION_UPGRADE", Manager);
                 D.Set("Vesrion_Upgrade_Section_Name", "V1.01");
