@@ -75,9 +75,9 @@ namespace AIS220_Device_Monitor
 
         private void On_CAN_Engine_Parameter_Grid_End_Edit(object sender, DataGridViewCellEventArgs e)
         {
-            if (e.RowIndex != -1 && e.ColumnIndex == 9)
+            // A factor that is not a number leaves the stored fraction as it is.
+            if (e.RowIndex != -1 && e.ColumnIndex == 9 && Double.TryParse(Convert.ToString(Parameters_Grid[9, e.RowIndex].Value), out Double Value))
             {
-                Double Value = Convert.ToDouble(Parameters_Grid[9, e.RowIndex].Value);
 
                 ushort Multiplying1 = 1;
                 ushort Multiplying2 = 1;

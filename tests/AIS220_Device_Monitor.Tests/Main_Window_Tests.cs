@@ -64,6 +64,10 @@ namespace AIS220_Device_Monitor.Tests
                 Assert.Equal("1", Grid[7, 0].Value);
                 Assert.Equal("8", Grid[8, 0].Value);
                 Assert.Equal("0.125", Grid[9, 0].Value);
+                // A factor that is not a number keeps the stored fraction.
+                Edit(D, 9, 0, "abc");
+                Assert.Equal("8", Grid[8, 0].Value);
+                Assert.Equal("0.125", Grid[9, 0].Value);
 
                 D.On_Dialog = Dlg =>
                 {
