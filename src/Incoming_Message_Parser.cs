@@ -54,8 +54,8 @@ namespace AIS220_Device_Monitor
                         Message_Number       = Convert.ToByte(Temp_String_Inmessage[5]);
                         Configuration_ID     = Convert.ToUInt16(Temp_String_Inmessage[6]);
                         // Header fields must be set first, since Is_Binary_Message decides how the
-                        // payload is read.
-                        return Try_To_Parse_Message(Incoming_Data_Buffer, true, Zaltazo_Protocol);
+                        // payload is read. The type is a field of its own here, not in the data.
+                        return Try_To_Parse_Message(Incoming_Data_Buffer, false, Zaltazo_Protocol);
                     }
                     else
                         return false;

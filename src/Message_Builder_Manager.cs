@@ -63,11 +63,13 @@ namespace AIS220_Device_Monitor
                 {
                     for (int i = 0; i < messagesList.Count; i++)
                     {
-                        messagesList[i] = messagesList[i].Replace("YY", (i+1).ToString());
+                        // Only the header's placeholders are replaced; binary parameter data may
+                        // hold the same characters.
+                        messagesList[i] = new System.Text.RegularExpressions.Regex("YY").Replace(messagesList[i], (i+1).ToString(), 1);
                         if (i == (messagesList.Count - 1))
-                            messagesList[i] = messagesList[i].Replace("XX", "1");
+                            messagesList[i] = new System.Text.RegularExpressions.Regex("XX").Replace(messagesList[i], "1", 1);
                         else
-                            messagesList[i] = messagesList[i].Replace("XX", "0");
+                            messagesList[i] = new System.Text.RegularExpressions.Regex("XX").Replace(messagesList[i], "0", 1);
                     }
                 }
                 #endregion Prepare the messages strings indexes

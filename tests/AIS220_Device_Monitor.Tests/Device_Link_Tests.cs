@@ -220,6 +220,16 @@ namespace AIS220_Device_Monitor.Tests
             Assert.StartsWith("0,100,1,0,1,\x01\x00\x01", Messages[0]);
             Assert.StartsWith("0,100,1,1,2,\x02", Messages[1]);
             Assert.Equal(30 * 38, Messages.Sum(M => M.Length - "0,100,1,0,1,\x01".Length));
+
+            // Parameter data holding the header's placeholder characters is sent as it is.
+            CAN_Engine_Parameter_Object Placeholders = new CAN_Engine_Parameter_Object { Parameter_ID = 0x5959, Header_ID = 0x5858 };
+            Assert.Equal("0,100,1,1,1,\x02" + Placeholders.Get_Parameter_As_Binary_String(false),
+                         Message_Builder_Manager.Prepare_Send_Can_Engine_Parameters_Commands(new List<CAN_Engine_Parameter_Object> { Placeholders }, true, 1000, false, 0, false)[0]);
+
+            // A logged message whose type is a field of its own: the data follows the 7th comma.
+            Incoming_Message_Parser Parser = new Incoming_Message_Parser();
+            Assert.True(Parser.Parse_Message_From_Log_File(new List<byte>(Ascii("0,1,161,1,1,2,100,ABC")), true));
+            Assert.Equal(Ascii("ABC"), Parser.Binary_Result_List);
         }
     }
 }
