@@ -541,14 +541,14 @@ namespace AIS220_Device_Monitor
 					Save_File_Dlg.Filter = "Parameters Data Report Log file(*.Csv)|*.Csv";
 					if (Save_File_Dlg.ShowDialog() == DialogResult.OK)
 					{
-						System.IO.StreamWriter Log_File = new System.IO.StreamWriter(Save_File_Dlg.FileName);
+						using System.IO.StreamWriter Log_File = new System.IO.StreamWriter(Save_File_Dlg.FileName);
 						Log_File.AutoFlush = true;
 						// The position is reset to the start of the stream, and the writer opens
 						// the file for overwrite, so an existing file's contents are replaced.
 						Log_File.BaseStream.Position = 0;
 						if (Parameters_Events_Grid.RowCount > 0)
 						{
-							Log_File.WriteLine("Parameter ID,Parameter Name,Parameter Type,Parameter Last Value,Update Time,Message Type");
+							Log_File.WriteLine("Parameter ID,Parameter Name,Parameter Last Value,Update Time,Message Type");
 							foreach (DataGridViewRow Row in Parameters_Events_Grid.Rows)
 							{
 								// Cell values are joined with plain commas and no quoting. A value
