@@ -406,13 +406,13 @@ namespace AIS220_Device_Monitor
 
         public static string Get_Time_In_Long_Format()
         {
-            // DateTime.Now is read separately for each part, so the parts can come from different
-            // instants when a second rolls over.
+            // DateTime.Now is read once, so all the parts come from the same instant.
+            DateTime Now = DateTime.Now;
             return "" +
-                DateTime.Now.Hour.ToString("00") + ":" +
-                DateTime.Now.Minute.ToString("00") + ":" +
-                DateTime.Now.Second.ToString("00") + ":" +
-                DateTime.Now.Millisecond.ToString("000");
+                Now.Hour.ToString("00") + ":" +
+                Now.Minute.ToString("00") + ":" +
+                Now.Second.ToString("00") + ":" +
+                Now.Millisecond.ToString("000");
         }
 
         public static string Convert_String_To_Hex(string Original)

@@ -1093,7 +1093,8 @@ namespace AIS220_Device_Monitor
             {
                 // Header cells are painted by hand: a flat theme background, centered text and a
                 // one-pixel bottom border.
-                e.Graphics.FillRectangle(new SolidBrush(App_Theme_Colors_Manager.Grid__Column_Header_Style_BackColor), e.CellBounds);
+                using (SolidBrush backBrush = new SolidBrush(App_Theme_Colors_Manager.Grid__Column_Header_Style_BackColor))
+                    e.Graphics.FillRectangle(backBrush, e.CellBounds);
                 
                 if (!string.IsNullOrEmpty(e.Value?.ToString()))
                 {

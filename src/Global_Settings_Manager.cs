@@ -37,7 +37,7 @@ namespace AIS220_Device_Monitor
             List<string> Data_to_Write = new List<string>();
 
             // For Writing Text
-            StreamWriter fS = new StreamWriter(Path);
+            using StreamWriter fS = new StreamWriter(Path);
             // The StreamWriter constructor creates or truncates the file, so each save replaces
             // the whole file, not just the sections written.
             fS.AutoFlush = true;

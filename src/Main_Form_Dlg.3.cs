@@ -1086,8 +1086,8 @@ namespace AIS220_Device_Monitor
             // Try To Save 
             try
             {
-                Reset_Have_Change_In_Settings();
                 Global_Settings_Manager.Save_Application_Settings(Params_List, Get_Global_Parameters_Object_From_GUI(), SaveFileName);
+                Reset_Have_Change_In_Settings();
                 MessageBox.Show("Settings Saved Successfully.",
                                 "AIS220 Device Monitor",
                                  MessageBoxButtons.OK,

@@ -321,14 +321,17 @@ namespace AIS220_Device_Monitor
         }
         /// <summary>
         /// Draws the separator by hand: fills the background, then a 3 pixel line in the border
-        /// colour across the middle, inset 4 pixels each side. For a 20 by 100 area the line runs
-        /// at y 10 from x 4 to 96.
+        /// colour across the middle of the item, inset 4 pixels each side. For a 20 by 100 item
+        /// the line runs at y 10 from x 4 to 96.
         /// </summary>
         private static void On_Separator_Paint(object sender, PaintEventArgs e)
         {
-            e.Graphics.FillRectangle(new SolidBrush(App_Theme_Colors_Manager.MENU_ITEM_COLORS.Back_Color), e.ClipRectangle);
-            int y = e.ClipRectangle.Height / 2;
-            e.Graphics.DrawLine(new Pen(App_Theme_Colors_Manager.Border_Color, 3), 4, y, e.ClipRectangle.Width - 4, y);
+            ToolStripItem item = (ToolStripItem)sender;
+            using (SolidBrush backBrush = new SolidBrush(App_Theme_Colors_Manager.MENU_ITEM_COLORS.Back_Color))
+                e.Graphics.FillRectangle(backBrush, e.ClipRectangle);
+            int y = item.Height / 2;
+            using (Pen linePen = new Pen(App_Theme_Colors_Manager.Border_Color, 3))
+                e.Graphics.DrawLine(linePen, 4, y, item.Width - 4, y);
         }
     }
 }

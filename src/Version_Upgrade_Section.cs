@@ -50,9 +50,9 @@ namespace AIS220_Device_Monitor
                 BlockID = Maximal_Value;
             }
 
-            // When Minimal_Value equals Maximal_Value, as after construction, the float division
-            // gives NaN rather than throwing.
-            return (((Maximal_Value - BlockID) * 100.0f) / (Maximal_Value - Minimal_Value));
+            // When Minimal_Value equals Maximal_Value, as after construction, the range counts as
+            // 1, so the result is 0 rather than NaN.
+            return (((Maximal_Value - BlockID) * 100.0f) / Math.Max(1, Maximal_Value - Minimal_Value));
         }
     }
 }
