@@ -37,10 +37,10 @@ namespace AIS220_Device_Monitor
                 {
                     if (Update_Object_Data(iniPath))
                     {
-                        if (fileIsEncrypted)
-                            File.Delete(iniPath);
                         Is_File_Valid = true;
                     }
+                    if (fileIsEncrypted)
+                        File.Delete(iniPath);
                 }
             }
             catch { }
@@ -282,12 +282,12 @@ namespace AIS220_Device_Monitor
 
                 String sourceFile = sourceName;
                 //open the crypted file for reading...
-                FileStream fsRead = new FileStream(sourceFile, FileMode.Open, FileAccess.Read);
+                using FileStream fsRead = new FileStream(sourceFile, FileMode.Open, FileAccess.Read);
                 //Create a decryptor and open as cryptstream
                 ICryptoTransform desdecrypt = desObj.CreateDecryptor();
-                CryptoStream cryptostreamDecr = new CryptoStream(fsRead, desdecrypt, CryptoStreamMode.Read);
+                using CryptoStream cryptostreamDecr = new CryptoStream(fsRead, desdecrypt, CryptoStreamMode.Read);
                 //Open (create) the out file 
-                StreamWriter fsDecrypted = new StreamWriter(BackupPath);
+                using StreamWriter fsDecrypted = new StreamWriter(BackupPath);
                 StreamReader stringRead = new StreamReader(cryptostreamDecr);
                 //ACTUAL WRITE
             
