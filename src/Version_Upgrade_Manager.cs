@@ -246,7 +246,7 @@ namespace AIS220_Device_Monitor
                 for (int i = 0; i < keysList.Length; i++)
                 {
                     if (keysList[i] != "")
-                        KeysList.Add(keysList[i].Substring(0, keysList[i].IndexOf("=")));
+                        KeysList.Add(keysList[i].Split('=')[0]);
                 }
                 if (KeysList.Count > 0)
                     return KeysList;
