@@ -85,13 +85,20 @@ namespace AIS220_Device_Monitor.Tests
             }
         }
 
-        /// <summary>Makes the next file dialog choose Name, as typing it and pressing Open does.</summary>
-        private static void Pick_File(Form_Driver D, string Name) => D.On_Dialog = Dlg =>
+        /// <summary>
+        /// Makes the next file dialog choose Name, as typing it and pressing Open does. The dialog
+        /// starts in Name's folder, not in the one Mono remembers, which may since have gone.
+        /// </summary>
+        private static void Pick_File(Form_Driver D, string Name)
         {
             OpenFileDialog Open = D.Get<OpenFileDialog>("Open_File_Dlg");
-            ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Open)).Text = Name;
-            ((Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Open)).PerformClick();
-        };
+            Open.InitialDirectory = Path.GetDirectoryName(Name);
+            D.On_Dialog = Dlg =>
+            {
+                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Open)).Text = Name;
+                ((Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Open)).PerformClick();
+            };
+        }
 
         [Fact]
         public void Upgrade_Answers_The_Information_Block_Each_Asked_Block_And_Ends_On_FFFF()
