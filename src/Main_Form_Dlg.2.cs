@@ -78,7 +78,6 @@ namespace AIS220_Device_Monitor
             // A factor that is not a number leaves the stored fraction as it is.
             if (e.RowIndex != -1 && e.ColumnIndex == 9 && Double.TryParse(Convert.ToString(Parameters_Grid[9, e.RowIndex].Value), out Double Value))
             {
-
                 ushort Multiplying1 = 1;
                 ushort Multiplying2 = 1;
                 ushort Divide1 = 1;
