@@ -167,14 +167,14 @@ namespace AIS220_Device_Monitor
 
             // A start byte always restarts the frame, even in the middle of one, because a real
             // 0x3C inside the payload is always sent escaped.
-            if (RcvdByte == 0x3C)
+            if (RcvdByte == APP_CONST.START_BYTE)
             {
                 Reset_Communication();
 
                 Is_Recieving_Data = true;
                 Last_Data_Recieved_Str = "3C ";    // Used OFTEN For Communication Debug Only
             }
-            else if (Is_Recieving_Data && RcvdByte == 0x3E)
+            else if (Is_Recieving_Data && RcvdByte == APP_CONST.END_BYTE)
             {
                 // At least three bytes are needed, so ACK/NACK frames of FF FF FF or 00 00 00
                 // arrive here as two data bytes and one checksum byte.
@@ -225,22 +225,22 @@ namespace AIS220_Device_Monitor
 
                     if (RcvdByte == 0x01)
                     {
-                        Incoming_Data_Buffer.Add(0x3C);
+                        Incoming_Data_Buffer.Add(APP_CONST.START_BYTE);
                     }
                     else if (RcvdByte == 0x02)
                     {
-                        Incoming_Data_Buffer.Add(0x3E);
+                        Incoming_Data_Buffer.Add(APP_CONST.END_BYTE);
                     }
-                    else if (RcvdByte == 0x10)
+                    else if (RcvdByte == APP_CONST.ESCAPE_BYTE)
                     {
-                        Incoming_Data_Buffer.Add(0x10);
+                        Incoming_Data_Buffer.Add(APP_CONST.ESCAPE_BYTE);
                     }
                     else
                     {
                         Reset_Communication();
                     }
                 }
-                else if (RcvdByte == 0x10)
+                else if (RcvdByte == APP_CONST.ESCAPE_BYTE)
                 {
                     Is_Expecting_For_Pad_Byte = true;
                 }
@@ -277,7 +277,7 @@ namespace AIS220_Device_Monitor
                 return false;   // NOT ALL MESSAGES LOADED YET. RETURN
             }
 
-            if(Incoming_Data_Buffer[0] == '{' && Incoming_Data_Buffer[3] == '}')
+            if(Incoming_Data_Buffer[0] == APP_CONST.VERSION_UPGRADE_START_BYTE && Incoming_Data_Buffer[3] == APP_CONST.VERSION_UPGRADE_END_BYTE)
             {
                 return true;    // Valid Message Has Arrived
             }
@@ -299,7 +299,7 @@ namespace AIS220_Device_Monitor
                 byte CheckSum = 0;
                 byte[] Data_To_Send_Array;
 
-                Insert_Byte_Into_Array(ref Data_To_Send, ref CheckSum, 0x3C, false, false);	// Start Byte
+                Insert_Byte_Into_Array(ref Data_To_Send, ref CheckSum, APP_CONST.START_BYTE, false, false);	// Start Byte
 
                 // The checksum is the byte-wrapped sum of every unescaped byte from this 00
                 // through the last data byte; the start byte and stop byte are not counted.
@@ -332,7 +332,7 @@ namespace AIS220_Device_Monitor
                 // matches how the receiver sums everything before the last byte.
                 Insert_Byte_Into_Array(ref Data_To_Send, ref CheckSum, CheckSum, true, false);
 
-                Insert_Byte_Into_Array(ref Data_To_Send, ref CheckSum, 0x3E, false, false);		// Stop Byte
+                Insert_Byte_Into_Array(ref Data_To_Send, ref CheckSum, APP_CONST.END_BYTE, false, false);		// Stop Byte
 
                 Data_To_Send_Array = Data_To_Send.ToArray();
 
@@ -391,20 +391,20 @@ namespace AIS220_Device_Monitor
             }
 
 
-            if (Data_Byte == 0x3C)
+            if (Data_Byte == APP_CONST.START_BYTE)
             {
-                Data_List.Add(0x10);
+                Data_List.Add(APP_CONST.ESCAPE_BYTE);
                 Data_List.Add(0x01);
             }
-            else if (Data_Byte == 0x3E)
+            else if (Data_Byte == APP_CONST.END_BYTE)
             {
-                Data_List.Add(0x10);
+                Data_List.Add(APP_CONST.ESCAPE_BYTE);
                 Data_List.Add(0x02);
             }
-            else if (Data_Byte == 0x10)
+            else if (Data_Byte == APP_CONST.ESCAPE_BYTE)
             {
-                Data_List.Add(0x10);
-                Data_List.Add(0x10);
+                Data_List.Add(APP_CONST.ESCAPE_BYTE);
+                Data_List.Add(APP_CONST.ESCAPE_BYTE);
             }
             else
             {
@@ -420,8 +420,8 @@ namespace AIS220_Device_Monitor
                 // These fixed frames carry no escapes. FF FF FF passes the receiver's check only
                 // because a leading FF is skipped from the sum, and 00 00 00 passes because 00 +
                 // 00 = 00.
-                byte[] ACK_BUFFER = { 0x3C, 0xFF, 0xFF, 0xFF, 0x3E };
-                byte[] NACK_BUFFER = { 0x3C, 0x00, 0x00, 0x00, 0x3E };
+                byte[] ACK_BUFFER = { APP_CONST.START_BYTE, 0xFF, 0xFF, 0xFF, APP_CONST.END_BYTE };
+                byte[] NACK_BUFFER = { APP_CONST.START_BYTE, 0x00, 0x00, 0x00, APP_CONST.END_BYTE };
                 byte[] Data_To_Send;
 
                 if (ACK)
@@ -501,7 +501,7 @@ namespace AIS220_Device_Monitor
                         {
                             // Compared as text, so a value such as "0207" or one with spaces
                             // around it does not match.
-                            if (Message_Sections[2] == 207.ToString())
+                            if (Message_Sections[2] == APP_CONST.EVENT_SPECIAL_ACK_MESSGAE.ToString())
                             {
                                 if (Message_Sections[3] == "1")
                                 {
@@ -514,7 +514,7 @@ namespace AIS220_Device_Monitor
                     {
                         int Current_Command_Type = Global_Functions.Get_Message_Type_From_Data_Buffer(Incoming_Data_Buffer);
 
-                        if (Current_Command_Type == 207)
+                        if (Current_Command_Type == APP_CONST.EVENT_SPECIAL_ACK_MESSGAE)
                         {
                             if (Message_Sections.Length >= 2)
                             {
@@ -551,7 +551,7 @@ namespace AIS220_Device_Monitor
                     {
                         if (Message_Sections.Length >= 4)
                         {
-                            if (Message_Sections[2] == 207.ToString())
+                            if (Message_Sections[2] == APP_CONST.EVENT_SPECIAL_ACK_MESSGAE.ToString())
                             {
                                 if (Message_Sections[3] == "0")
                                 {
@@ -564,7 +564,7 @@ namespace AIS220_Device_Monitor
                     {
                         int Current_Command_Type = Global_Functions.Get_Message_Type_From_Data_Buffer(Incoming_Data_Buffer);
 
-                        if (Current_Command_Type == 207)
+                        if (Current_Command_Type == APP_CONST.EVENT_SPECIAL_ACK_MESSGAE)
                         {
                             if (Message_Sections.Length >= 2)
                             {
