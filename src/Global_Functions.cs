@@ -234,27 +234,28 @@ namespace AIS220_Device_Monitor
             int Failures = 0;
 
             byte Evaluate_Valid_Flags = 0;
-            byte GPS_Flag = 0;
-            byte Multiple_Ids_Flag = 0;
-            byte Data_Flag = 0;
-            byte Normal_Message_Flag = 0;
+            byte FMS_Flag = 0;
+            byte Little_End_Flag = 0;
+            byte Is_Signed_Flag = 0;
+            byte Reset_On_Ignition_Changes_Flag = 0;
 
             try
             {
 
 
-                // Four flag columns packed into the high nibble: GPS 0x80, multiple IDs 0x40, data
-                // 0x20, normal message 0x10. For example, GPS plus data gives 0xA0.
-                try { GPS_Flag = Convert.ToByte(Row.Cells[13].Value); } catch { Failures++; }
-                try { Multiple_Ids_Flag = Convert.ToByte(Row.Cells[14].Value); } catch { Failures++; }
-                try { Data_Flag = Convert.ToByte(Row.Cells[15].Value); } catch { Failures++; }
-                try { Normal_Message_Flag = Convert.ToByte(Row.Cells[16].Value); } catch { Failures++; }
+                // Four flag columns packed into the high nibble: FMS 0x80, little endian 0x40,
+                // signed 0x20, reset on ignition changes 0x10. For example, FMS plus signed gives
+                // 0xA0.
+                try { FMS_Flag = Convert.ToByte(Row.Cells[APP_CONST.FMS_COL].Value); } catch { Failures++; }
+                try { Little_End_Flag = Convert.ToByte(Row.Cells[APP_CONST.LITTLE_END_COL].Value); } catch { Failures++; }
+                try { Is_Signed_Flag = Convert.ToByte(Row.Cells[APP_CONST.IS_SIGNED_COL].Value); } catch { Failures++; }
+                try { Reset_On_Ignition_Changes_Flag = Convert.ToByte(Row.Cells[APP_CONST.IS_RESET_ON_IGNITION_CHANGES_COL].Value); } catch { Failures++; }
 
 
-                if (GPS_Flag != 0) { Evaluate_Valid_Flags |= 0x80; }
-                if (Multiple_Ids_Flag != 0) { Evaluate_Valid_Flags |= 0x40; }
-                if (Data_Flag != 0) { Evaluate_Valid_Flags |= 0x20; }
-                if (Normal_Message_Flag != 0) { Evaluate_Valid_Flags |= 0x10; }
+                if (FMS_Flag != 0) { Evaluate_Valid_Flags |= 0x80; }
+                if (Little_End_Flag != 0) { Evaluate_Valid_Flags |= 0x40; }
+                if (Is_Signed_Flag != 0) { Evaluate_Valid_Flags |= 0x20; }
+                if (Reset_On_Ignition_Changes_Flag != 0) { Evaluate_Valid_Flags |= 0x10; }
 
 
 
@@ -262,24 +263,24 @@ namespace AIS220_Device_Monitor
 
                 // The cast to string throws when a cell holds a value that is not a string, and
                 // that counts as a failure.
-                try { Result.Parameter_Name = Convert.ToString((string)Row.Cells[0].Value); } catch { Failures++; }
-                try { Result.Parameter_ID = Convert.ToUInt16((string)Row.Cells[1].Value, 16); } catch { Failures++; }
-                try { Result.Header_ID = Convert.ToUInt32((string)Row.Cells[2].Value, 16); } catch { Failures++; }
+                try { Result.Parameter_Name = (string)Row.Cells[APP_CONST.PARAM_NAME_COL].Value; } catch { Failures++; }
+                try { Result.Parameter_ID = Convert.ToUInt16((string)Row.Cells[APP_CONST.PARAM_ID_COL].Value, 16); } catch { Failures++; }
+                try { Result.Header_ID = Convert.ToUInt32((string)Row.Cells[APP_CONST.HEADER_ID_COL].Value, 16); } catch { Failures++; }
 
-                try { Result.Parameter_Valid_Start_Range = Convert.ToInt32((string)Row.Cells[3].Value); } catch { Failures++; }
-                try { Result.Parameter_Valid_End_Range = Convert.ToInt32((string)Row.Cells[4].Value); } catch { Failures++; }
+                try { Result.Parameter_Valid_Start_Range = Convert.ToInt32((string)Row.Cells[APP_CONST.PARAMETER_VALID_START_RANGE_COL].Value); } catch { Failures++; }
+                try { Result.Parameter_Valid_End_Range = Convert.ToInt32((string)Row.Cells[APP_CONST.PARAMETER_VALID_END_RANGE_COL].Value); } catch { Failures++; }
 
-                try { Result.Start_Bit = Convert.ToUInt16((string)Row.Cells[5].Value); } catch { Failures++; }
-                try { Result.Bit_Count = Convert.ToByte((string)Row.Cells[6].Value); } catch { Failures++; }
-                try { Result.Multiplying = Convert.ToUInt32((string)Row.Cells[7].Value); } catch { Failures++; }
-                try { Result.Divide = Convert.ToUInt32((string)Row.Cells[8].Value); } catch { Failures++; }
+                try { Result.Start_Bit = Convert.ToUInt16((string)Row.Cells[APP_CONST.START_BIT_COL].Value); } catch { Failures++; }
+                try { Result.Bit_Count = Convert.ToByte((string)Row.Cells[APP_CONST.BIT_COUNT_COL].Value); } catch { Failures++; }
+                try { Result.Multiplying = Convert.ToUInt32((string)Row.Cells[APP_CONST.MULTIPLY_COL].Value); } catch { Failures++; }
+                try { Result.Divide = Convert.ToUInt32((string)Row.Cells[APP_CONST.DIVIDE_COL].Value); } catch { Failures++; }
 
-                try { Result.Offset = Convert.ToInt32((string)Row.Cells[10].Value); } catch { Failures++; }
+                try { Result.Offset = Convert.ToInt32((string)Row.Cells[APP_CONST.OFFSET_COL].Value); } catch { Failures++; }
 
-                try { Result.Filter_Mask = Convert.ToUInt16((string)Row.Cells[11].Value, 16); } catch { Failures++; }
-                try { Result.Filter_Value = Convert.ToUInt16((string)Row.Cells[12].Value, 16); } catch { Failures++; }
+                try { Result.Filter_Mask = Convert.ToUInt16((string)Row.Cells[APP_CONST.FILTER_MASK_COL].Value, 16); } catch { Failures++; }
+                try { Result.Filter_Value = Convert.ToUInt16((string)Row.Cells[APP_CONST.FILTER_VALUE_COL].Value, 16); } catch { Failures++; }
 
-                try { Result.Trigger_Active_Value = Convert.ToInt32((string)Row.Cells[17].Value); } catch { Failures++; }
+                try { Result.Trigger_Active_Value = Convert.ToInt32((string)Row.Cells[APP_CONST.TRIGGER_ACTIVE_VALUE_COL].Value); } catch { Failures++; }
 
                 try { Result.Parameter_Flags = Evaluate_Valid_Flags; } catch { Failures++; }
 
@@ -342,13 +343,13 @@ namespace AIS220_Device_Monitor
         {
             switch(Message_Type)
             {
-                case 200: return "Periodic Report";
-                case 201: return "Rule Report";
-                case 202: return "Ignition Off Report";
-                case 203: return "Fault Code Report";
-                case 204: return "CAN WakeUp Event";
-                case 206: return "CAN Go Back To Sleep Event";
-                case 205: return "CAN Disconnection Event ";
+                case APP_CONST.EVENT_CAN_ENGINE_PARAMETERS_VALUES_PERIOD_REPORT_MESSAGE: return "Periodic Report";
+                case APP_CONST.EVENT_CAN_ENGINE_PARAMETERS_VALUES_AFTER_RULE_REPORT_MESSAGE: return "Rule Report";
+                case APP_CONST.EVENT_CAN_ENGINE_PARAMETERS_VALUES_AFTER_IGNITION_OFF_REPORT_MESSAGE: return "Ignition Off Report";
+                case APP_CONST.EVENT_CAN_ENGINE_PARAMETERS_VALUES_AFTER_FAULT_CODE_OCCURES_REPORT_MESSAGE: return "Fault Code Report";
+                case APP_CONST.EVENT_CANBUS_WAKEUP_EVENT: return "CAN WakeUp Event";
+                case APP_CONST.EVENT_CANBUS_GO_BACK_TO_SLEEP_EVENT: return "CAN Go Back To Sleep Event";
+                case APP_CONST.EVENT_CANBUS_DISCONNECTION_EVENT: return "CAN Disconnection Event ";
             }
 
             return "Unknown Parameter Report Type";
@@ -365,26 +366,26 @@ namespace AIS220_Device_Monitor
             {
                 switch (Message_Type)
                 {
-                    case 200: return Color.Yellow;
-                    case 201: return Color.GreenYellow;
-                    case 202: return Color.Orange;
-                    case 203: return Color.DeepSkyBlue;
-                    case 204: return Color.BlanchedAlmond;
-                    case 206: return Color.Chartreuse;
-                    case 205: return Color.Cornsilk;
+                    case APP_CONST.EVENT_CAN_ENGINE_PARAMETERS_VALUES_PERIOD_REPORT_MESSAGE: return Color.Yellow;
+                    case APP_CONST.EVENT_CAN_ENGINE_PARAMETERS_VALUES_AFTER_RULE_REPORT_MESSAGE: return Color.GreenYellow;
+                    case APP_CONST.EVENT_CAN_ENGINE_PARAMETERS_VALUES_AFTER_IGNITION_OFF_REPORT_MESSAGE: return Color.Orange;
+                    case APP_CONST.EVENT_CAN_ENGINE_PARAMETERS_VALUES_AFTER_FAULT_CODE_OCCURES_REPORT_MESSAGE: return Color.DeepSkyBlue;
+                    case APP_CONST.EVENT_CANBUS_WAKEUP_EVENT: return Color.BlanchedAlmond;
+                    case APP_CONST.EVENT_CANBUS_GO_BACK_TO_SLEEP_EVENT: return Color.Chartreuse;
+                    case APP_CONST.EVENT_CANBUS_DISCONNECTION_EVENT: return Color.Cornsilk;
                 }
                 return Color.White;
             }
             switch (Message_Type)
             {
                 // Light-theme: use deeper/darker versions on white for contrast
-                case 200: return Color.FromArgb(180, 130, 0);   // dark amber
-                case 201: return Color.FromArgb(60, 140, 30);  // dark olive-green
-                case 202: return Color.FromArgb(200, 80, 0);   // dark orange
-                case 203: return Color.FromArgb(0, 90, 180);  // dark blue
-                case 204: return Color.FromArgb(150, 90, 0);   // dark tan
-                case 206: return Color.FromArgb(50, 150, 50);  // dark green
-                case 205: return Color.FromArgb(100, 70, 20);  // dark ochre
+                case APP_CONST.EVENT_CAN_ENGINE_PARAMETERS_VALUES_PERIOD_REPORT_MESSAGE: return Color.FromArgb(180, 130, 0);   // dark amber
+                case APP_CONST.EVENT_CAN_ENGINE_PARAMETERS_VALUES_AFTER_RULE_REPORT_MESSAGE: return Color.FromArgb(60, 140, 30);  // dark olive-green
+                case APP_CONST.EVENT_CAN_ENGINE_PARAMETERS_VALUES_AFTER_IGNITION_OFF_REPORT_MESSAGE: return Color.FromArgb(200, 80, 0);   // dark orange
+                case APP_CONST.EVENT_CAN_ENGINE_PARAMETERS_VALUES_AFTER_FAULT_CODE_OCCURES_REPORT_MESSAGE: return Color.FromArgb(0, 90, 180);  // dark blue
+                case APP_CONST.EVENT_CANBUS_WAKEUP_EVENT: return Color.FromArgb(150, 90, 0);   // dark tan
+                case APP_CONST.EVENT_CANBUS_GO_BACK_TO_SLEEP_EVENT: return Color.FromArgb(50, 150, 50);  // dark green
+                case APP_CONST.EVENT_CANBUS_DISCONNECTION_EVENT: return Color.FromArgb(100, 70, 20);  // dark ochre
             }
             return Color.FromArgb(60, 60, 60);  // Default FG_MAIN for light theme
         }
@@ -547,7 +548,7 @@ namespace AIS220_Device_Monitor
         public static byte[] Serialize_Events_List(List<Device_Logger_Event_Object> EventsList)
         {
             List<byte> Binary = new List<byte>();
-            Binary.AddRange(Encoding.ASCII.GetBytes("EDRLOG01"));
+            Binary.AddRange(Encoding.ASCII.GetBytes(APP_CONST.FILE_MAGIC));
             // The count is one byte, so a list of more than 255 events wraps, and the file then
             // describes fewer events than it holds.
             Binary.Add((byte)EventsList.Count);
@@ -587,7 +588,7 @@ namespace AIS220_Device_Monitor
             }
 
             string Header = Encoding.ASCII.GetString(FileBytes, 0, 8);
-            if (Header != "EDRLOG01")
+            if (Header != APP_CONST.FILE_MAGIC)
             {
                 throw new Exception("Not A Valid AIS220 Device Logger File (Unrecognized Header).");
             }

@@ -16,7 +16,7 @@ namespace AIS220_Device_Monitor
         {
             if (Parameters_Grid.CurrentCell != null && Parameters_Grid.CurrentCell.RowIndex < Parameters_Grid.RowCount)
             {
-                string Param_Name = Convert.ToString((string)Parameters_Grid.Rows[Parameters_Grid.CurrentCell.RowIndex].Cells[0].Value);
+                string Param_Name = (string)Parameters_Grid.Rows[Parameters_Grid.CurrentCell.RowIndex].Cells[APP_CONST.PARAM_NAME_COL].Value;
                 if (MessageBox.Show("Are You Sure You Want To Reset " + Param_Name + "'s Details To Default?", "AIS220 Device Monitor", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes)
                 {
                     Set_Parameter_Grid_Row_To_Default_Values(Parameters_Grid.CurrentCell.RowIndex);
@@ -76,7 +76,7 @@ namespace AIS220_Device_Monitor
         private void On_CAN_Engine_Parameter_Grid_End_Edit(object sender, DataGridViewCellEventArgs e)
         {
             // A factor that is not a number leaves the stored fraction as it is.
-            if (e.RowIndex != -1 && e.ColumnIndex == 9 && Double.TryParse(Convert.ToString(Parameters_Grid[9, e.RowIndex].Value), out Double Value))
+            if (e.RowIndex != -1 && e.ColumnIndex == APP_CONST.SCALING_FACTOR_COL && Double.TryParse(Convert.ToString(Parameters_Grid[APP_CONST.SCALING_FACTOR_COL, e.RowIndex].Value), out Double Value))
             {
                 ushort Multiplying1 = 1;
                 ushort Multiplying2 = 1;
@@ -130,8 +130,8 @@ namespace AIS220_Device_Monitor
                 // Writing columns 7 and 8 stores the nearest fraction, not the typed value. The
                 // factor column is then recomputed from this pair by Update_Params_List, so the
                 // displayed factor can change to the rounded fraction.
-                Parameters_Grid[7, e.RowIndex].Value = Divide1.ToString();
-                Parameters_Grid[8, e.RowIndex].Value = Divide2.ToString();
+                Parameters_Grid[APP_CONST.MULTIPLY_COL, e.RowIndex].Value = Divide1.ToString();
+                Parameters_Grid[APP_CONST.DIVIDE_COL, e.RowIndex].Value = Divide2.ToString();
             }
 
             // This runs for every edited cell, not just column 9. Params_List and the valid-count
@@ -143,7 +143,7 @@ namespace AIS220_Device_Monitor
         {
             if (e.RowIndex != -1)
             {
-                if (e.ColumnIndex == 11 || e.ColumnIndex == 12)
+                if (e.ColumnIndex == APP_CONST.FILTER_MASK_COL || e.ColumnIndex == APP_CONST.FILTER_VALUE_COL)
                 {
                     ushort Bit_Mask = 0;
                     ushort Value = 0;
@@ -153,8 +153,8 @@ namespace AIS220_Device_Monitor
                         // Columns 11 and 12 hold hex text. If parsing fails, the exception is
                         // swallowed and the dialog opens with the fields still at 0, or with the
                         // mask parsed and the value left at 0.
-                        Bit_Mask = Convert.ToUInt16((string)Parameters_Grid[11, e.RowIndex].Value, 16);
-                        Value = Convert.ToUInt16((string)Parameters_Grid[12, e.RowIndex].Value, 16);
+                        Bit_Mask = Convert.ToUInt16((string)Parameters_Grid[APP_CONST.FILTER_MASK_COL, e.RowIndex].Value, 16);
+                        Value = Convert.ToUInt16((string)Parameters_Grid[APP_CONST.FILTER_VALUE_COL, e.RowIndex].Value, 16);
                     }
                     catch (Exception)
                     { }
@@ -166,12 +166,12 @@ namespace AIS220_Device_Monitor
                     {
                         // Results are written back as uppercase hex with no prefix, which matches
                         // how the cells are parsed with base 16.
-                        Parameters_Grid[11, e.RowIndex].Value = Bit_Mask_Filter_Builder_Dialog.Result_Bit_Mask.ToString("X");
-                        Parameters_Grid[12, e.RowIndex].Value = Bit_Mask_Filter_Builder_Dialog.Result_Value.ToString("X");
+                        Parameters_Grid[APP_CONST.FILTER_MASK_COL, e.RowIndex].Value = Bit_Mask_Filter_Builder_Dialog.Result_Bit_Mask.ToString("X");
+                        Parameters_Grid[APP_CONST.FILTER_VALUE_COL, e.RowIndex].Value = Bit_Mask_Filter_Builder_Dialog.Result_Value.ToString("X");
                         // The current cell moves off the filter columns. They are read-only, so
                         // no end-edit follows; the parameter list that is sent and saved is
                         // rebuilt here instead.
-                        Parameters_Grid.CurrentCell = Parameters_Grid[10, e.RowIndex];
+                        Parameters_Grid.CurrentCell = Parameters_Grid[APP_CONST.OFFSET_COL, e.RowIndex];
                         Update_Params_List();
                     }
                 }
@@ -190,7 +190,7 @@ namespace AIS220_Device_Monitor
                 {
                     Row_Index = Selected_Cells[0].RowIndex;
 
-                    Param_Name = Convert.ToString((string)Parameters_Grid.Rows[Row_Index].Cells[0].Value);
+                    Param_Name = (string)Parameters_Grid.Rows[Row_Index].Cells[APP_CONST.PARAM_NAME_COL].Value;
 
                     if (Param_Name.Trim() != "")
                     {
@@ -207,7 +207,7 @@ namespace AIS220_Device_Monitor
 
                     // Device commands are offered only while connected with no command in
                     // progress. Reset items stay available because they only touch the grid.
-                    if (Device_Connection_Status == 1 && Commands_List.Count == 0)
+                    if (Device_Connection_Status == (int)DEVICE_CONNECTION_STATUS.DIRECT_CONNECTED && Commands_List.Count == 0)
                     {
                         Params_Grid_Right_Click_Menu.Items["Send_Param_To_Device"].Enabled = true;
                         Params_Grid_Right_Click_Menu.Items["Load_Param_From_Device"].Enabled = true;
@@ -256,9 +256,9 @@ namespace AIS220_Device_Monitor
                 try
                 {
                     Row_Index = Selected_Cells[0].RowIndex;
-                    Param_ID = Convert.ToUInt16((string)Parameters_Grid.Rows[Row_Index].Cells[1].Value, 16);
+                    Param_ID = Convert.ToUInt16((string)Parameters_Grid.Rows[Row_Index].Cells[APP_CONST.PARAM_ID_COL].Value, 16);
 
-                    Param_Name = Convert.ToString((string)Parameters_Grid.Rows[Row_Index].Cells[0].Value);
+                    Param_Name = (string)Parameters_Grid.Rows[Row_Index].Cells[APP_CONST.PARAM_NAME_COL].Value;
 
                     if (Param_Name.Trim() != "")
                     {
@@ -361,25 +361,25 @@ namespace AIS220_Device_Monitor
                     if (Row_Index != -1)
                     {
                         Theme_Manager.Apply_To_Grid_Row(Parameters_Grid.Rows[Row_Index], false, false);
-                        Parameters_Grid[2, Row_Index].Value = Params_To_Add_List[Params_Counter].Header_ID.ToString("X");
-                        Parameters_Grid[3, Row_Index].Value = Params_To_Add_List[Params_Counter].Parameter_Valid_Start_Range.ToString();
-                        Parameters_Grid[4, Row_Index].Value = Params_To_Add_List[Params_Counter].Parameter_Valid_End_Range.ToString();
-                        Parameters_Grid[5, Row_Index].Value = Params_To_Add_List[Params_Counter].Start_Bit.ToString();
-                        Parameters_Grid[6, Row_Index].Value = Params_To_Add_List[Params_Counter].Bit_Count.ToString();
-                        Parameters_Grid[7, Row_Index].Value = Params_To_Add_List[Params_Counter].Multiplying.ToString();
-                        Parameters_Grid[8, Row_Index].Value = Params_To_Add_List[Params_Counter].Divide.ToString();
-                        Parameters_Grid[9, Row_Index].Value = Global_Functions.Get_Parameter_Scaling_Factor(Params_To_Add_List[Params_Counter].Multiplying, Params_To_Add_List[Params_Counter].Divide);
-                        Parameters_Grid[10, Row_Index].Value = Params_To_Add_List[Params_Counter].Offset.ToString();
-                        Parameters_Grid[11, Row_Index].Value = Params_To_Add_List[Params_Counter].Filter_Mask.ToString("X");
-                        Parameters_Grid[12, Row_Index].Value = Params_To_Add_List[Params_Counter].Filter_Value.ToString("X");
+                        Parameters_Grid[APP_CONST.HEADER_ID_COL, Row_Index].Value = Params_To_Add_List[Params_Counter].Header_ID.ToString("X");
+                        Parameters_Grid[APP_CONST.PARAMETER_VALID_START_RANGE_COL, Row_Index].Value = Params_To_Add_List[Params_Counter].Parameter_Valid_Start_Range.ToString();
+                        Parameters_Grid[APP_CONST.PARAMETER_VALID_END_RANGE_COL, Row_Index].Value = Params_To_Add_List[Params_Counter].Parameter_Valid_End_Range.ToString();
+                        Parameters_Grid[APP_CONST.START_BIT_COL, Row_Index].Value = Params_To_Add_List[Params_Counter].Start_Bit.ToString();
+                        Parameters_Grid[APP_CONST.BIT_COUNT_COL, Row_Index].Value = Params_To_Add_List[Params_Counter].Bit_Count.ToString();
+                        Parameters_Grid[APP_CONST.MULTIPLY_COL, Row_Index].Value = Params_To_Add_List[Params_Counter].Multiplying.ToString();
+                        Parameters_Grid[APP_CONST.DIVIDE_COL, Row_Index].Value = Params_To_Add_List[Params_Counter].Divide.ToString();
+                        Parameters_Grid[APP_CONST.SCALING_FACTOR_COL, Row_Index].Value = Global_Functions.Get_Parameter_Scaling_Factor(Params_To_Add_List[Params_Counter].Multiplying, Params_To_Add_List[Params_Counter].Divide);
+                        Parameters_Grid[APP_CONST.OFFSET_COL, Row_Index].Value = Params_To_Add_List[Params_Counter].Offset.ToString();
+                        Parameters_Grid[APP_CONST.FILTER_MASK_COL, Row_Index].Value = Params_To_Add_List[Params_Counter].Filter_Mask.ToString("X");
+                        Parameters_Grid[APP_CONST.FILTER_VALUE_COL, Row_Index].Value = Params_To_Add_List[Params_Counter].Filter_Value.ToString("X");
                         // Flag bits map to check columns: 128 to 13, 64 to 14, 32 to 15, 16 to 16.
                         // The same mapping appears in the reset and startup builders and must stay
                         // in step.
-                        Parameters_Grid[13, Row_Index].Value = ((Params_To_Add_List[Params_Counter].Parameter_Flags & 128) != 0) ? 1 : 0;
-                        Parameters_Grid[14, Row_Index].Value = ((Params_To_Add_List[Params_Counter].Parameter_Flags & 64) != 0) ? 1 : 0;
-                        Parameters_Grid[15, Row_Index].Value = ((Params_To_Add_List[Params_Counter].Parameter_Flags & 32) != 0) ? 1 : 0;
-                        Parameters_Grid[16, Row_Index].Value = ((Params_To_Add_List[Params_Counter].Parameter_Flags & 16) != 0) ? 1 : 0;
-                        Parameters_Grid[17, Row_Index].Value = Params_To_Add_List[Params_Counter].Trigger_Active_Value.ToString();
+                        Parameters_Grid[APP_CONST.FMS_COL, Row_Index].Value = ((Params_To_Add_List[Params_Counter].Parameter_Flags & 128) != 0) ? 1 : 0;
+                        Parameters_Grid[APP_CONST.LITTLE_END_COL, Row_Index].Value = ((Params_To_Add_List[Params_Counter].Parameter_Flags & 64) != 0) ? 1 : 0;
+                        Parameters_Grid[APP_CONST.IS_SIGNED_COL, Row_Index].Value = ((Params_To_Add_List[Params_Counter].Parameter_Flags & 32) != 0) ? 1 : 0;
+                        Parameters_Grid[APP_CONST.IS_RESET_ON_IGNITION_CHANGES_COL, Row_Index].Value = ((Params_To_Add_List[Params_Counter].Parameter_Flags & 16) != 0) ? 1 : 0;
+                        Parameters_Grid[APP_CONST.TRIGGER_ACTIVE_VALUE_COL, Row_Index].Value = Params_To_Add_List[Params_Counter].Trigger_Active_Value.ToString();
                     }
                 }
 
@@ -397,7 +397,7 @@ namespace AIS220_Device_Monitor
                 {
                     // Rows whose ID cell is empty or not hex throw here and are skipped. The first
                     // matching row wins.
-                    if (Convert.ToUInt16((string)row.Cells[1].Value, 16) == Param_ID)
+                    if (Convert.ToUInt16((string)row.Cells[APP_CONST.PARAM_ID_COL].Value, 16) == Param_ID)
                     {
                         return row.Index;
                     }
@@ -453,7 +453,7 @@ namespace AIS220_Device_Monitor
                     Theme_Manager.Apply_To_Grid_Row(row, false, false);
                     // The factor cell is refreshed from the stored Multiplying/Divide pair, so it
                     // always shows the fraction that will actually be sent.
-                    Parameters_Grid[9, row.Index].Value = Global_Functions.Get_Parameter_Scaling_Factor(Param.Multiplying, Param.Divide);
+                    Parameters_Grid[APP_CONST.SCALING_FACTOR_COL, row.Index].Value = Global_Functions.Get_Parameter_Scaling_Factor(Param.Multiplying, Param.Divide);
                     Params_List.Add(Param);
                     Total_Valid_Params++;
                 }
@@ -502,22 +502,22 @@ namespace AIS220_Device_Monitor
                 {
                     CAN_Engine_Parameter_Object Param = new CAN_Engine_Parameter_Object();
 
-                    Parameters_Grid[2, Row_Index].Value = Param.Header_ID.ToString("X");
-                    Parameters_Grid[3, Row_Index].Value = Param.Parameter_Valid_Start_Range.ToString();
-                    Parameters_Grid[4, Row_Index].Value = Param.Parameter_Valid_End_Range.ToString();
-                    Parameters_Grid[5, Row_Index].Value = Param.Start_Bit.ToString();
-                    Parameters_Grid[6, Row_Index].Value = Param.Bit_Count.ToString();
-                    Parameters_Grid[7, Row_Index].Value = Param.Multiplying.ToString();
-                    Parameters_Grid[8, Row_Index].Value = Param.Divide.ToString();
-                    Parameters_Grid[9, Row_Index].Value = Global_Functions.Get_Parameter_Scaling_Factor(Param.Multiplying, Param.Divide);
-                    Parameters_Grid[10, Row_Index].Value = Param.Offset.ToString();
-                    Parameters_Grid[11, Row_Index].Value = Param.Filter_Mask.ToString("X");
-                    Parameters_Grid[12, Row_Index].Value = Param.Filter_Value.ToString("X");
-                    Parameters_Grid[17, Row_Index].Value = Param.Trigger_Active_Value.ToString();
-                    Parameters_Grid[13, Row_Index].Value = ((Param.Parameter_Flags & 128) != 0) ? 1 : 0;
-                    Parameters_Grid[14, Row_Index].Value = ((Param.Parameter_Flags & 64) != 0) ? 1 : 0;
-                    Parameters_Grid[15, Row_Index].Value = ((Param.Parameter_Flags & 32) != 0) ? 1 : 0;
-                    Parameters_Grid[16, Row_Index].Value = ((Param.Parameter_Flags & 16) != 0) ? 1 : 0;
+                    Parameters_Grid[APP_CONST.HEADER_ID_COL, Row_Index].Value = Param.Header_ID.ToString("X");
+                    Parameters_Grid[APP_CONST.PARAMETER_VALID_START_RANGE_COL, Row_Index].Value = Param.Parameter_Valid_Start_Range.ToString();
+                    Parameters_Grid[APP_CONST.PARAMETER_VALID_END_RANGE_COL, Row_Index].Value = Param.Parameter_Valid_End_Range.ToString();
+                    Parameters_Grid[APP_CONST.START_BIT_COL, Row_Index].Value = Param.Start_Bit.ToString();
+                    Parameters_Grid[APP_CONST.BIT_COUNT_COL, Row_Index].Value = Param.Bit_Count.ToString();
+                    Parameters_Grid[APP_CONST.MULTIPLY_COL, Row_Index].Value = Param.Multiplying.ToString();
+                    Parameters_Grid[APP_CONST.DIVIDE_COL, Row_Index].Value = Param.Divide.ToString();
+                    Parameters_Grid[APP_CONST.SCALING_FACTOR_COL, Row_Index].Value = Global_Functions.Get_Parameter_Scaling_Factor(Param.Multiplying, Param.Divide);
+                    Parameters_Grid[APP_CONST.OFFSET_COL, Row_Index].Value = Param.Offset.ToString();
+                    Parameters_Grid[APP_CONST.FILTER_MASK_COL, Row_Index].Value = Param.Filter_Mask.ToString("X");
+                    Parameters_Grid[APP_CONST.FILTER_VALUE_COL, Row_Index].Value = Param.Filter_Value.ToString("X");
+                    Parameters_Grid[APP_CONST.TRIGGER_ACTIVE_VALUE_COL, Row_Index].Value = Param.Trigger_Active_Value.ToString();
+                    Parameters_Grid[APP_CONST.FMS_COL, Row_Index].Value = ((Param.Parameter_Flags & 128) != 0) ? 1 : 0;
+                    Parameters_Grid[APP_CONST.LITTLE_END_COL, Row_Index].Value = ((Param.Parameter_Flags & 64) != 0) ? 1 : 0;
+                    Parameters_Grid[APP_CONST.IS_SIGNED_COL, Row_Index].Value = ((Param.Parameter_Flags & 32) != 0) ? 1 : 0;
+                    Parameters_Grid[APP_CONST.IS_RESET_ON_IGNITION_CHANGES_COL, Row_Index].Value = ((Param.Parameter_Flags & 16) != 0) ? 1 : 0;
                 }
             }
             catch
@@ -541,27 +541,27 @@ namespace AIS220_Device_Monitor
                 Param.Parameter_ID = (ushort)(Params_Counter + 1);
                 Param.Parameter_Name = Parameter_List[Params_Counter].Label;
 
-                Parameters_Grid[0, Row_Index].Value = Param.Parameter_Name;
-                Parameters_Grid[1, Row_Index].Value = Param.Parameter_ID.ToString("X");
-                Parameters_Grid[2, Row_Index].Value = Param.Header_ID.ToString("X");
-                Parameters_Grid[3, Row_Index].Value = Param.Parameter_Valid_Start_Range.ToString();
-                Parameters_Grid[4, Row_Index].Value = Param.Parameter_Valid_End_Range.ToString();
-                Parameters_Grid[5, Row_Index].Value = Param.Start_Bit.ToString();
-                Parameters_Grid[6, Row_Index].Value = Param.Bit_Count.ToString();
-                Parameters_Grid[7, Row_Index].Value = Param.Multiplying.ToString();
-                Parameters_Grid[8, Row_Index].Value = Param.Divide.ToString();
-                Parameters_Grid[9, Row_Index].Value = Global_Functions.Get_Parameter_Scaling_Factor(Param.Multiplying, Param.Divide);
-                Parameters_Grid[10, Row_Index].Value = Param.Offset.ToString();
-                Parameters_Grid[11, Row_Index].Value = Param.Filter_Mask.ToString("X");
-                Parameters_Grid[12, Row_Index].Value = Param.Filter_Value.ToString("X");
-                Parameters_Grid[13, Row_Index].Value = ((Param.Parameter_Flags & 128) != 0) ? 1 : 0;
-                Parameters_Grid[14, Row_Index].Value = ((Param.Parameter_Flags & 64) != 0) ? 1 : 0;
-                Parameters_Grid[15, Row_Index].Value = ((Param.Parameter_Flags & 32) != 0) ? 1 : 0;
-                Parameters_Grid[16, Row_Index].Value = ((Param.Parameter_Flags & 16) != 0) ? 1 : 0;
-                Parameters_Grid[17, Row_Index].Value = Param.Trigger_Active_Value.ToString();
+                Parameters_Grid[APP_CONST.PARAM_NAME_COL, Row_Index].Value = Param.Parameter_Name;
+                Parameters_Grid[APP_CONST.PARAM_ID_COL, Row_Index].Value = Param.Parameter_ID.ToString("X");
+                Parameters_Grid[APP_CONST.HEADER_ID_COL, Row_Index].Value = Param.Header_ID.ToString("X");
+                Parameters_Grid[APP_CONST.PARAMETER_VALID_START_RANGE_COL, Row_Index].Value = Param.Parameter_Valid_Start_Range.ToString();
+                Parameters_Grid[APP_CONST.PARAMETER_VALID_END_RANGE_COL, Row_Index].Value = Param.Parameter_Valid_End_Range.ToString();
+                Parameters_Grid[APP_CONST.START_BIT_COL, Row_Index].Value = Param.Start_Bit.ToString();
+                Parameters_Grid[APP_CONST.BIT_COUNT_COL, Row_Index].Value = Param.Bit_Count.ToString();
+                Parameters_Grid[APP_CONST.MULTIPLY_COL, Row_Index].Value = Param.Multiplying.ToString();
+                Parameters_Grid[APP_CONST.DIVIDE_COL, Row_Index].Value = Param.Divide.ToString();
+                Parameters_Grid[APP_CONST.SCALING_FACTOR_COL, Row_Index].Value = Global_Functions.Get_Parameter_Scaling_Factor(Param.Multiplying, Param.Divide);
+                Parameters_Grid[APP_CONST.OFFSET_COL, Row_Index].Value = Param.Offset.ToString();
+                Parameters_Grid[APP_CONST.FILTER_MASK_COL, Row_Index].Value = Param.Filter_Mask.ToString("X");
+                Parameters_Grid[APP_CONST.FILTER_VALUE_COL, Row_Index].Value = Param.Filter_Value.ToString("X");
+                Parameters_Grid[APP_CONST.FMS_COL, Row_Index].Value = ((Param.Parameter_Flags & 128) != 0) ? 1 : 0;
+                Parameters_Grid[APP_CONST.LITTLE_END_COL, Row_Index].Value = ((Param.Parameter_Flags & 64) != 0) ? 1 : 0;
+                Parameters_Grid[APP_CONST.IS_SIGNED_COL, Row_Index].Value = ((Param.Parameter_Flags & 32) != 0) ? 1 : 0;
+                Parameters_Grid[APP_CONST.IS_RESET_ON_IGNITION_CHANGES_COL, Row_Index].Value = ((Param.Parameter_Flags & 16) != 0) ? 1 : 0;
+                Parameters_Grid[APP_CONST.TRIGGER_ACTIVE_VALUE_COL, Row_Index].Value = Param.Trigger_Active_Value.ToString();
 
-                Parameters_Grid[0, Row_Index].ReadOnly = true;
-                Parameters_Grid[1, Row_Index].ReadOnly = true;
+                Parameters_Grid[APP_CONST.PARAM_NAME_COL, Row_Index].ReadOnly = true;
+                Parameters_Grid[APP_CONST.PARAM_ID_COL, Row_Index].ReadOnly = true;
 
                 Theme_Manager.Apply_To_Grid_Row(Parameters_Grid.Rows[Row_Index], false, false);
             }
@@ -577,14 +577,14 @@ namespace AIS220_Device_Monitor
             {
                 // Fills every row with a simple placeholder definition: header ID is row+1 in hex,
                 // 8 bits from bit 0, factor 1/1, offset 0.
-                Parameters_Grid[2, Row_Index].Value = ((uint)(Row_Index + 1)).ToString("X");
-                Parameters_Grid[5, Row_Index].Value = "0";
-                Parameters_Grid[6, Row_Index].Value = "8";
-                Parameters_Grid[7, Row_Index].Value = "1";
-                Parameters_Grid[8, Row_Index].Value = "1";
-                Parameters_Grid[17, Row_Index].Value = "1";
-                Parameters_Grid[16, Row_Index].Value = "1";
-                Parameters_Grid[10, Row_Index].Value = "0";
+                Parameters_Grid[APP_CONST.HEADER_ID_COL, Row_Index].Value = ((uint)(Row_Index + 1)).ToString("X");
+                Parameters_Grid[APP_CONST.START_BIT_COL, Row_Index].Value = "0";
+                Parameters_Grid[APP_CONST.BIT_COUNT_COL, Row_Index].Value = "8";
+                Parameters_Grid[APP_CONST.MULTIPLY_COL, Row_Index].Value = "1";
+                Parameters_Grid[APP_CONST.DIVIDE_COL, Row_Index].Value = "1";
+                Parameters_Grid[APP_CONST.TRIGGER_ACTIVE_VALUE_COL, Row_Index].Value = "1";
+                Parameters_Grid[APP_CONST.IS_RESET_ON_IGNITION_CHANGES_COL, Row_Index].Value = "1";
+                Parameters_Grid[APP_CONST.OFFSET_COL, Row_Index].Value = "0";
             }
 
             Update_Params_List();
@@ -622,14 +622,14 @@ namespace AIS220_Device_Monitor
 
         private void Set_GUI_On_Zaltazo_FD_App()
         {
-            Parameters_Grid.Columns[3].Visible = true;
-            Parameters_Grid.Columns[4].Visible = true;
+            Parameters_Grid.Columns[APP_CONST.PARAMETER_VALID_START_RANGE_COL].Visible = true;
+            Parameters_Grid.Columns[APP_CONST.PARAMETER_VALID_END_RANGE_COL].Visible = true;
         }
 
         private void Set_GUI_On_Generic_FD_App()
         {
-            Parameters_Grid.Columns[3].Visible = true;
-            Parameters_Grid.Columns[4].Visible = true;
+            Parameters_Grid.Columns[APP_CONST.PARAMETER_VALID_START_RANGE_COL].Visible = true;
+            Parameters_Grid.Columns[APP_CONST.PARAMETER_VALID_END_RANGE_COL].Visible = true;
         }
 
         /// <summary>
@@ -638,14 +638,14 @@ namespace AIS220_Device_Monitor
         /// </summary>
         private void Set_GUI_On_Zaltazo_IData_App()
         {
-            Parameters_Grid.Columns[3].Visible = false;
-            Parameters_Grid.Columns[4].Visible = false;
+            Parameters_Grid.Columns[APP_CONST.PARAMETER_VALID_START_RANGE_COL].Visible = false;
+            Parameters_Grid.Columns[APP_CONST.PARAMETER_VALID_END_RANGE_COL].Visible = false;
         }
 
         private void Set_GUI_On_Generic_IData_App()
         {
-            Parameters_Grid.Columns[3].Visible = true;
-            Parameters_Grid.Columns[4].Visible = true;
+            Parameters_Grid.Columns[APP_CONST.PARAMETER_VALID_START_RANGE_COL].Visible = true;
+            Parameters_Grid.Columns[APP_CONST.PARAMETER_VALID_END_RANGE_COL].Visible = true;
         }
 
         private void On_Connect_Button_Click(object sender, EventArgs e)
@@ -756,7 +756,7 @@ namespace AIS220_Device_Monitor
                     // last-send time so the next try goes out on the next tick. If the baud rate
                     // cannot change, the session is dropped and the baud rate set back to 9600 for
                     // the next connect.
-                    if (Send_Command_Total_Retries < 3)
+                    if (Send_Command_Total_Retries < APP_CONST.MAX_RETRIES_TO_SEND_MESSAGE)
                     {
                         Enet3_Manager.Send_Enet3_Command(PortConection, Commands_List[Commands_List_Position], IS_ZALTAZO());
                         Send_Command_Total_Retries++;
@@ -790,16 +790,17 @@ namespace AIS220_Device_Monitor
 
                 Process_Message_Result Result = Process_Recieved_Message(Enet3_Manager.Incoming_Data_Buffer);
 
-                // Results 1 and 2 mean the current command succeeded, and 2 also needs an
-                // acknowledgement. Results 3 and 4 end the whole sequence with an error, and 4 is
-                // acknowledged first. Any other result leaves the command to be retried.
-                if (Result.Message_Result == 1 || Result.Message_Result == 2)
+                // Both finished results mean the current command succeeded, and the SEND_ACK one
+                // also needs an acknowledgement. Both failed results end the whole sequence with
+                // an error, and the SEND_ACK one is acknowledged first. Any other result leaves
+                // the command to be retried.
+                if (Result.Message_Result == APP_CONST.TRANSACTION_SUCCSSESFULY_FINISHED || Result.Message_Result == APP_CONST.TRANSACTION_SUCCSSESFULY_FINISHED_SEND_ACK)
                 {
                     // A successful reply allows Check_If_Need_To_Change_BaudRate to answer true
                     // later.
                     Is_Can_Change_BaudRate = true;
 
-                    if (Result.Message_Result == 2)
+                    if (Result.Message_Result == APP_CONST.TRANSACTION_SUCCSSESFULY_FINISHED_SEND_ACK)
                     {
                         Enet3_Manager.Send_Ack_Or_Nck(PortConection, true);
                     }
@@ -831,9 +832,9 @@ namespace AIS220_Device_Monitor
                         Send_Command_Total_Retries = 0;
                     }
                 }
-                else if (Result.Message_Result == 3 || Result.Message_Result == 4)
+                else if (Result.Message_Result == APP_CONST.TRANSACTION_FAILED_STOP_DO_RETRIES || Result.Message_Result == APP_CONST.TRANSACTION_FAILED_STOP_DO_RETRIES_AND_SEND_ACK)
                 {
-                    if (Result.Message_Result == 4)
+                    if (Result.Message_Result == APP_CONST.TRANSACTION_FAILED_STOP_DO_RETRIES_AND_SEND_ACK)
                     {
                         Enet3_Manager.Send_Ack_Or_Nck(PortConection, true);
                     }

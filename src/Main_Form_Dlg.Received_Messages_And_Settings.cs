@@ -617,25 +617,25 @@ namespace AIS220_Device_Monitor
                                 int NewRowIndex = Parameters_Events_Grid.Rows.Add();
                                 Param_Row = Parameters_Events_Grid.Rows[NewRowIndex];
 
-                                Param_Row.Cells[0].Value = Param_Result.Param_ID.ToString("X");
-                                Param_Row.Cells[1].Value = Param_Result.Param_Name;
-                                Param_Row.Cells[2].Value = ValueStr;
-                                Param_Row.Cells[3].Value = Param_Result.Last_Update_Time;
+                                Param_Row.Cells[APP_CONST.EVENT_PARAM_ID_COL].Value = Param_Result.Param_ID.ToString("X");
+                                Param_Row.Cells[APP_CONST.EVENT_PARAM_NAME_COL].Value = Param_Result.Param_Name;
+                                Param_Row.Cells[APP_CONST.EVENT_PARAM_LAST_VALUE_COL].Value = ValueStr;
+                                Param_Row.Cells[APP_CONST.EVENT_PARAM_LAST_UPDATE_TIME_STAMP_COL].Value = Param_Result.Last_Update_Time;
                                 // The report type comes from the type of the last message
                                 // received. Every record in the batch gets that same type.
-                                Param_Row.Cells[4].Value = Global_Functions.Get_Parameter_Report_Type_Name(Parser.Current_Message_Type);
+                                Param_Row.Cells[APP_CONST.EVENT_PARAM_REPORT_TYPE_COL].Value = Global_Functions.Get_Parameter_Report_Type_Name(Parser.Current_Message_Type);
 
                                 // Moving the current cell to the new row makes the grid scroll to
                                 // the newest entry.
-                                Parameters_Events_Grid.CurrentCell = Parameters_Events_Grid.Rows[Param_Row.Index].Cells[0];
+                                Parameters_Events_Grid.CurrentCell = Parameters_Events_Grid.Rows[Param_Row.Index].Cells[APP_CONST.EVENT_PARAM_ID_COL];
                                 Total_Parameters_Event_Count_Label.Text = Parameters_Events_Grid.RowCount.ToString();
                             }
                             else
                             {
                                 // Known parameter - update existing row 
-                                Param_Row.Cells[2].Value = ValueStr;
-                                Param_Row.Cells[3].Value = Param_Result.Last_Update_Time;
-                                Param_Row.Cells[4].Value = Global_Functions.Get_Parameter_Report_Type_Name(Parser.Current_Message_Type);
+                                Param_Row.Cells[APP_CONST.EVENT_PARAM_LAST_VALUE_COL].Value = ValueStr;
+                                Param_Row.Cells[APP_CONST.EVENT_PARAM_LAST_UPDATE_TIME_STAMP_COL].Value = Param_Result.Last_Update_Time;
+                                Param_Row.Cells[APP_CONST.EVENT_PARAM_REPORT_TYPE_COL].Value = Global_Functions.Get_Parameter_Report_Type_Name(Parser.Current_Message_Type);
                             }
                             Theme_Manager.Apply_To_Grid_Row(Param_Row, false, false);
                             Param_Row.DefaultCellStyle.ForeColor = Global_Functions.Get_Parameter_Row_Color_According_To_Message_Type(Parser.Current_Message_Type);
@@ -876,7 +876,7 @@ namespace AIS220_Device_Monitor
             }
             TimeSpan Span = DateTime.Now.Subtract((DateTime)Last_Time_Send_Message_To_Device);
             // Elapsed time is truncated to whole milliseconds. For example, 1999.9 ms still waits.
-            if (((int)Span.TotalMilliseconds) >= 2000)
+            if (((int)Span.TotalMilliseconds) >= APP_CONST.MAX_TIMEOUT_TO_WAIT_FOR_MESSAGE_RESPONE)
             {
                 Last_Time_Send_Message_To_Device = DateTime.Now;
                 return true;

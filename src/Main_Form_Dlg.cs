@@ -224,15 +224,15 @@ namespace AIS220_Device_Monitor
 					int New_Index = Logger_Grid.Rows.Add();
 
 					Theme_Manager.Apply_To_Grid_Row(Logger_Grid.Rows[New_Index], false, false);
-					Logger_Grid[0, New_Index].Value = Event.Slot_Index.ToString();
-					Logger_Grid[1, New_Index].Value = Global_Functions.Get_EDR_Trigger_Type_Description(Event.Trigger_Type);
+					Logger_Grid[APP_CONST.LOGGER_SLOT_COL, New_Index].Value = Event.Slot_Index.ToString();
+					Logger_Grid[APP_CONST.LOGGER_TRIGGER_TYPE_COL, New_Index].Value = Global_Functions.Get_EDR_Trigger_Type_Description(Event.Trigger_Type);
 					// Any non-zero lock value counts as locked.
-					Logger_Grid[2, New_Index].Value = (Event.Is_Locked != 0) ? ("Yes") : ("No");
-					Logger_Grid[3, New_Index].Value = Event.Time_Zero_Timestamp_Min.ToString();
-					Logger_Grid[4, New_Index].Value = Event.Event_Sequence_Number.ToString();
-					Logger_Grid[5, New_Index].Value = Event.Snapshot_Data_Len.ToString();
-					Logger_Grid[6, New_Index].Value = Global_Functions.Get_Data_List_As_Hex_String(Event.Snapshot_Data);
-					Logger_Grid[7, New_Index].Value = Event;
+					Logger_Grid[APP_CONST.LOGGER_IS_LOCKED_COL, New_Index].Value = (Event.Is_Locked != 0) ? ("Yes") : ("No");
+					Logger_Grid[APP_CONST.LOGGER_TIME_ZERO_COL, New_Index].Value = Event.Time_Zero_Timestamp_Min.ToString();
+					Logger_Grid[APP_CONST.LOGGER_SEQUENCE_NUMBER_COL, New_Index].Value = Event.Event_Sequence_Number.ToString();
+					Logger_Grid[APP_CONST.LOGGER_DATA_LENGTH_COL, New_Index].Value = Event.Snapshot_Data_Len.ToString();
+					Logger_Grid[APP_CONST.LOGGER_RAW_DATA_COL, New_Index].Value = Global_Functions.Get_Data_List_As_Hex_String(Event.Snapshot_Data);
+					Logger_Grid[APP_CONST.LOGGER_EVENT_DATA_COL, New_Index].Value = Event;
 				}
 			}
 
@@ -255,7 +255,7 @@ namespace AIS220_Device_Monitor
 				{
 					// A cell holding anything other than an event object makes this cast throw.
 					// The empty catch below swallows that, so the click does nothing.
-					Device_Logger_Event_Object Logger_Event = (Device_Logger_Event_Object)Logger_Grid[7, e.RowIndex].Value;
+					Device_Logger_Event_Object Logger_Event = (Device_Logger_Event_Object)Logger_Grid[APP_CONST.LOGGER_EVENT_DATA_COL, e.RowIndex].Value;
 					if (Logger_Event != null)
 					{
 						using Device_Logger_Event_Details_Dlg Logger_Event_Details_Dlg = new Device_Logger_Event_Details_Dlg(Logger_Event);
@@ -299,7 +299,7 @@ namespace AIS220_Device_Monitor
 						// still saved.
 						try
 						{
-							Device_Logger_Event_Object Logger_Event = (Device_Logger_Event_Object)Logger_Grid[7, Index].Value;
+							Device_Logger_Event_Object Logger_Event = (Device_Logger_Event_Object)Logger_Grid[APP_CONST.LOGGER_EVENT_DATA_COL, Index].Value;
 							if (Logger_Event != null) Events_List.Add(Logger_Event);
 						}
 						catch { }
@@ -554,7 +554,7 @@ namespace AIS220_Device_Monitor
 								// Cell values are joined with plain commas and no quoting. A value
 								// containing a comma would split into extra columns. Empty cells
 								// become empty fields.
-								Log_File.WriteLine(Row.Cells[0].Value?.ToString() + "," + Row.Cells[1].Value?.ToString() + "," + Row.Cells[2].Value?.ToString() + "," + Row.Cells[3].Value?.ToString() + "," + Row.Cells[4].Value?.ToString());
+								Log_File.WriteLine(Row.Cells[APP_CONST.EVENT_PARAM_ID_COL].Value?.ToString() + "," + Row.Cells[APP_CONST.EVENT_PARAM_NAME_COL].Value?.ToString() + "," + Row.Cells[APP_CONST.EVENT_PARAM_LAST_VALUE_COL].Value?.ToString() + "," + Row.Cells[APP_CONST.EVENT_PARAM_LAST_UPDATE_TIME_STAMP_COL].Value?.ToString() + "," + Row.Cells[APP_CONST.EVENT_PARAM_REPORT_TYPE_COL].Value?.ToString());
 							}
 						}
 						Log_File.Close();
@@ -589,7 +589,7 @@ namespace AIS220_Device_Monitor
 				{
 					// The first cell holds the parameter ID as hex text and is parsed in base 16.
 					// For example, "1A" matches ID 26.
-					ushort Row_ID = Convert.ToUInt16((string)Row.Cells[0].Value, 16);
+					ushort Row_ID = Convert.ToUInt16((string)Row.Cells[APP_CONST.EVENT_PARAM_ID_COL].Value, 16);
 					if (Row_ID == Parameter_ID)
 						return Row;
 				}
