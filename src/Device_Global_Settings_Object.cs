@@ -29,17 +29,17 @@ namespace AIS220_Device_Monitor
         {
             // These defaults must match the fallback values passed to the Get_ calls in
             // Update_Params_Values, so a short list yields the same object as a fresh one.
-            Global_Settings_BitMask = 0x0000000C;
+            Global_Settings_BitMask = APP_CONST.Global_Settings_Default_Value__Global_Settings_BitMask;
 
-            Configuration_ID = 100;
-            Periodic_Report_Ignition_On_Global_Time = 0;
-            Periodic_Report_Ignition_Off_Global_Time = 0;
-            Delay_Time_Before_Reset_Parameters_And_Rules = 0;
+            Configuration_ID = APP_CONST.Global_Settings_Default_Value__Configuration_ID;
+            Periodic_Report_Ignition_On_Global_Time = APP_CONST.Global_Settings_Default_Value__Periodic_Report_Ignition_On_Global_Time;
+            Periodic_Report_Ignition_Off_Global_Time = APP_CONST.Global_Settings_Default_Value__Periodic_Report_Ignition_Off_Global_Time;
+            Delay_Time_Before_Reset_Parameters_And_Rules = APP_CONST.Global_Settings_Default_Value__Delay_Time_Before_Reset_Parameters_And_Rules;
 
-            Debounce_Time_For_Ignition_On = 0;
-            Debounce_Time_For_Ignition_Off = 0;
-            Classical_CAN_Baud_Rate = 9;
-            FD_CAN_Baud_Rate = 1;
+            Debounce_Time_For_Ignition_On = APP_CONST.Global_Settings_Default_Value__Debounce_Time_For_Ignition_On;
+            Debounce_Time_For_Ignition_Off = APP_CONST.Global_Settings_Default_Value__Debounce_Time_For_Ignition_Off;
+            Classical_CAN_Baud_Rate = APP_CONST.Global_Settings_Default_Value__Classical_CAN_Baud_Rate;
+            FD_CAN_Baud_Rate = APP_CONST.Global_Settings_Default_Value__FD_CAN_Baud_Rate;
         }
 
         /// <summary>
@@ -53,17 +53,17 @@ namespace AIS220_Device_Monitor
             // having consumed their exact width.
             int Offset_Index = 0;
 
-            Global_Settings_BitMask = Global_Functions.Get_UINT32(Binary_Data_List, ref Offset_Index, 0x0000000C);
+            Global_Settings_BitMask = Global_Functions.Get_UINT32(Binary_Data_List, ref Offset_Index, APP_CONST.Global_Settings_Default_Value__Global_Settings_BitMask);
 
-            Configuration_ID = Global_Functions.Get_UINT16(Binary_Data_List, ref Offset_Index, 100);
-            Periodic_Report_Ignition_On_Global_Time = Global_Functions.Get_UINT16(Binary_Data_List, ref Offset_Index, 0);
-            Periodic_Report_Ignition_Off_Global_Time = Global_Functions.Get_UINT16(Binary_Data_List, ref Offset_Index, 0);
-            Delay_Time_Before_Reset_Parameters_And_Rules = Global_Functions.Get_UINT16(Binary_Data_List, ref Offset_Index, 0);
+            Configuration_ID = Global_Functions.Get_UINT16(Binary_Data_List, ref Offset_Index, APP_CONST.Global_Settings_Default_Value__Configuration_ID);
+            Periodic_Report_Ignition_On_Global_Time = Global_Functions.Get_UINT16(Binary_Data_List, ref Offset_Index, APP_CONST.Global_Settings_Default_Value__Periodic_Report_Ignition_On_Global_Time);
+            Periodic_Report_Ignition_Off_Global_Time = Global_Functions.Get_UINT16(Binary_Data_List, ref Offset_Index, APP_CONST.Global_Settings_Default_Value__Periodic_Report_Ignition_Off_Global_Time);
+            Delay_Time_Before_Reset_Parameters_And_Rules = Global_Functions.Get_UINT16(Binary_Data_List, ref Offset_Index, APP_CONST.Global_Settings_Default_Value__Delay_Time_Before_Reset_Parameters_And_Rules);
 
-            Debounce_Time_For_Ignition_On = Global_Functions.Get_BYTE(Binary_Data_List, ref Offset_Index, 0);
-            Debounce_Time_For_Ignition_Off = Global_Functions.Get_BYTE(Binary_Data_List, ref Offset_Index, 0);
-            Classical_CAN_Baud_Rate = Global_Functions.Get_BYTE(Binary_Data_List, ref Offset_Index, 9);
-            FD_CAN_Baud_Rate = Global_Functions.Get_BYTE(Binary_Data_List, ref Offset_Index, 1);
+            Debounce_Time_For_Ignition_On = Global_Functions.Get_BYTE(Binary_Data_List, ref Offset_Index, APP_CONST.Global_Settings_Default_Value__Debounce_Time_For_Ignition_On);
+            Debounce_Time_For_Ignition_Off = Global_Functions.Get_BYTE(Binary_Data_List, ref Offset_Index, APP_CONST.Global_Settings_Default_Value__Debounce_Time_For_Ignition_Off);
+            Classical_CAN_Baud_Rate = Global_Functions.Get_BYTE(Binary_Data_List, ref Offset_Index, APP_CONST.Global_Settings_Default_Value__Classical_CAN_Baud_Rate);
+            FD_CAN_Baud_Rate = Global_Functions.Get_BYTE(Binary_Data_List, ref Offset_Index, APP_CONST.Global_Settings_Default_Value__FD_CAN_Baud_Rate);
         }
 
         /// <summary>

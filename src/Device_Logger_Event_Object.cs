@@ -34,25 +34,25 @@ namespace AIS220_Device_Monitor
 
             // Fewer than 56 bytes cannot hold one sample, so an empty list is returned rather than
             // failing.
-            if (Snapshot_Data == null || Snapshot_Data.Count < 56)
+            if (Snapshot_Data == null || Snapshot_Data.Count < APP_CONST.BYTES_PER_SAMPLE)
             {
                 return Samples_List;
             }
 
             // Integer division drops any trailing partial sample, e.g. 130 bytes gives 2 samples
             // and ignores the last 18 bytes.
-            int Samples_Count = Snapshot_Data.Count / 56;
+            int Samples_Count = Snapshot_Data.Count / APP_CONST.BYTES_PER_SAMPLE;
 
             for (int Sample_Index = 0; Sample_Index < Samples_Count; Sample_Index++)
             {
                 // Samples sit 250 ms apart starting 20 s before time zero, so sample 0 is -20.00
                 // s, sample 80 is 0.00 s and sample 84 is +1.00 s.
-                double Time_Offset_Sec = (-20000d + Sample_Index * 250d) / 1000d;
-                int[] Values = new int[14];
+                double Time_Offset_Sec = (-APP_CONST.PRE_EVENT_WINDOW_MS + Sample_Index * APP_CONST.SAMPLE_TICK_MS) / 1000d;
+                int[] Values = new int[APP_CONST.VALUES_PER_SAMPLE];
 
-                for (int Value_Index = 0; Value_Index < 14; Value_Index++)
+                for (int Value_Index = 0; Value_Index < APP_CONST.VALUES_PER_SAMPLE; Value_Index++)
                 {
-                    int Byte_Index = Sample_Index * 56 + Value_Index * 4;
+                    int Byte_Index = Sample_Index * APP_CONST.BYTES_PER_SAMPLE + Value_Index * 4;
 
                     // Byte 3 shifted by 24 lands in the sign bit, so values at or above 0x80000000
                     // come out negative.

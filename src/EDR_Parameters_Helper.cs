@@ -40,10 +40,10 @@ namespace AIS220_Device_Monitor
         /// </summary>
         public static bool Is_Trigger_Position(int RowPosition)
         {
-            return (RowPosition == 3 ||
-                    RowPosition == 4 ||
-                    RowPosition == 5 ||
-                    RowPosition == 6);
+            return (RowPosition == (int)EDR_Parameter_Positions_Enum.ABS_Status ||
+                    RowPosition == (int)EDR_Parameter_Positions_Enum.AEB_Status ||
+                    RowPosition == (int)EDR_Parameter_Positions_Enum.Stability_Status ||
+                    RowPosition == (int)EDR_Parameter_Positions_Enum.SRS_Deployment);
         }
 
         /// <summary>
@@ -52,8 +52,8 @@ namespace AIS220_Device_Monitor
         public static bool Is_Active_Value_Position(int RowPosition)
         {
             return (Is_Trigger_Position(RowPosition) ||
-                    RowPosition == 1                 ||
-                    RowPosition == 2);
+                    RowPosition == (int)EDR_Parameter_Positions_Enum.Parking_Brake_Status ||
+                    RowPosition == (int)EDR_Parameter_Positions_Enum.Master_Control_Switch);
         }
     }
 }

@@ -154,18 +154,17 @@ namespace AIS220_Device_Monitor
                         // With a null Global_Params the section is skipped and counts as no error.
                         if (Global_Params != null)
                         {
-                            // Defaults used when a global key is missing: bitmask 12,
-                            // configuration ID 100, classical CAN baud 9, FD CAN baud 1, and 0 for
-                            // the rest.
-                            Global_Params.Global_Settings_BitMask = Convert.ToUInt32(Get_Parameter_As_String(Names[i], "GLOBAL SETTINGS BITMASK", 12.ToString(), Path));
-                            Global_Params.Configuration_ID = (ushort)Convert.ToUInt16(Get_Parameter_As_String(Names[i], "CONFIGURATION ID", (100).ToString(), Path));
-                            Global_Params.Periodic_Report_Ignition_On_Global_Time = Convert.ToUInt16(Get_Parameter_As_String(Names[i], "PERIODIC REPORT IGNITION ON GLOBAL TIME", ((ushort)0).ToString(), Path));
-                            Global_Params.Periodic_Report_Ignition_Off_Global_Time = Convert.ToUInt16(Get_Parameter_As_String(Names[i], "PERIODIC REPORT IGNITION OFF GLOBAL TIME", ((ushort)0).ToString(), Path));
-                            Global_Params.Delay_Time_Before_Reset_Parameters_And_Rules = Convert.ToUInt16(Get_Parameter_As_String(Names[i], "DELAY TIME BEFORE RESET PARAMETERS AND RULES", ((ushort)0).ToString(), Path));
-                            Global_Params.Debounce_Time_For_Ignition_On = Convert.ToByte(Get_Parameter_As_String(Names[i], "DEBOUNCE TIME FOR IGNITION ON", ((byte)0).ToString(), Path));
-                            Global_Params.Debounce_Time_For_Ignition_Off = Convert.ToByte(Get_Parameter_As_String(Names[i], "DEBOUNCE TIME FOR IGNITION OFF", ((byte)0).ToString(), Path));
-                            Global_Params.Classical_CAN_Baud_Rate = Convert.ToByte(Get_Parameter_As_String(Names[i], "CLASSICAL CAN BAUDRATE", ((byte)9).ToString(), Path));
-                            Global_Params.FD_CAN_Baud_Rate = Convert.ToByte(Get_Parameter_As_String(Names[i], "FD CAN BAUDRATE", ((byte)1).ToString(), Path));
+                            // A missing global key takes its APP_CONST.Global_Settings_Default_Value__
+                            // value.
+                            Global_Params.Global_Settings_BitMask = Convert.ToUInt32(Get_Parameter_As_String(Names[i], "GLOBAL SETTINGS BITMASK", APP_CONST.Global_Settings_Default_Value__Global_Settings_BitMask.ToString(), Path));
+                            Global_Params.Configuration_ID = Convert.ToUInt16(Get_Parameter_As_String(Names[i], "CONFIGURATION ID", APP_CONST.Global_Settings_Default_Value__Configuration_ID.ToString(), Path));
+                            Global_Params.Periodic_Report_Ignition_On_Global_Time = Convert.ToUInt16(Get_Parameter_As_String(Names[i], "PERIODIC REPORT IGNITION ON GLOBAL TIME", APP_CONST.Global_Settings_Default_Value__Periodic_Report_Ignition_On_Global_Time.ToString(), Path));
+                            Global_Params.Periodic_Report_Ignition_Off_Global_Time = Convert.ToUInt16(Get_Parameter_As_String(Names[i], "PERIODIC REPORT IGNITION OFF GLOBAL TIME", APP_CONST.Global_Settings_Default_Value__Periodic_Report_Ignition_Off_Global_Time.ToString(), Path));
+                            Global_Params.Delay_Time_Before_Reset_Parameters_And_Rules = Convert.ToUInt16(Get_Parameter_As_String(Names[i], "DELAY TIME BEFORE RESET PARAMETERS AND RULES", APP_CONST.Global_Settings_Default_Value__Delay_Time_Before_Reset_Parameters_And_Rules.ToString(), Path));
+                            Global_Params.Debounce_Time_For_Ignition_On = Convert.ToByte(Get_Parameter_As_String(Names[i], "DEBOUNCE TIME FOR IGNITION ON", APP_CONST.Global_Settings_Default_Value__Debounce_Time_For_Ignition_On.ToString(), Path));
+                            Global_Params.Debounce_Time_For_Ignition_Off = Convert.ToByte(Get_Parameter_As_String(Names[i], "DEBOUNCE TIME FOR IGNITION OFF", APP_CONST.Global_Settings_Default_Value__Debounce_Time_For_Ignition_Off.ToString(), Path));
+                            Global_Params.Classical_CAN_Baud_Rate = Convert.ToByte(Get_Parameter_As_String(Names[i], "CLASSICAL CAN BAUDRATE", APP_CONST.Global_Settings_Default_Value__Classical_CAN_Baud_Rate.ToString(), Path));
+                            Global_Params.FD_CAN_Baud_Rate = Convert.ToByte(Get_Parameter_As_String(Names[i], "FD CAN BAUDRATE", APP_CONST.Global_Settings_Default_Value__FD_CAN_Baud_Rate.ToString(), Path));
                         }
 
                     }
