@@ -52,7 +52,7 @@ namespace AIS220_Device_Monitor
                if (Sections_Data_List[i].Section_Name == Section_Name)
                {
                    if (BlockID == 0xFFFF) //Tell me if this is a empty file or this file contain valid blocks
-                     return new Byte[1] { (Byte)1 };
+                     return new Byte[1] { 1 };
 
                    for (int j = 0; j < Sections_Data_List[i].Data_Blocks_List.Count; j++)
                    {
@@ -61,7 +61,7 @@ namespace AIS220_Device_Monitor
                    }
                }
             }
-            return ConvertToDataArray(BlockID, Get_Empty_Block_Data()); ;
+            return ConvertToDataArray(BlockID, Get_Empty_Block_Data());
         }
         public List<String> Get_Sections_Names_List()
         {
@@ -217,7 +217,7 @@ namespace AIS220_Device_Monitor
                 FileInfo fi = new FileInfo(iniFile);
                 long filesize = fi.Length;
                 byte[] buffer = new byte[filesize];
-                int bytesReturned = GetPrivateProfileSectionNames(buffer, unchecked((int)filesize), iniFile);
+                int bytesReturned = GetPrivateProfileSectionNames(buffer, (int)filesize, iniFile);
                 string result = Encoding.Default.GetString(buffer, 0, bytesReturned);
                 String[] sectionList = result.Split('\0');
                 for (int i = 0; i < sectionList.Length; i++)
@@ -238,9 +238,9 @@ namespace AIS220_Device_Monitor
             {
                 FileInfo fi = new FileInfo(iniFile);
                 long filesizeINI = fi.Length;
-                List<String> KeysList = new List<String>(); ;
+                List<String> KeysList = new List<String>();
                 byte[] AppSectionBuffer_INIFile = new byte[filesizeINI];
-                int AppSectionBytesReturned_INIFile = GetPrivateProfileSection(Section, AppSectionBuffer_INIFile, unchecked((int)filesizeINI), iniFile);
+                int AppSectionBytesReturned_INIFile = GetPrivateProfileSection(Section, AppSectionBuffer_INIFile, (int)filesizeINI, iniFile);
                 string result = Encoding.Default.GetString(AppSectionBuffer_INIFile, 0, AppSectionBytesReturned_INIFile);
                 String[] keysList = result.Split('\0');
                 for (int i = 0; i < keysList.Length; i++)
@@ -267,8 +267,6 @@ namespace AIS220_Device_Monitor
         {
             try
             {
-                String currentFile = Original_File_Path;
-                String sourceName = currentFile;
                 String BackupPath = System.IO.Path.GetTempPath() + "\\" + "TempVersion.INI";
                 String secretKey = "<SECRET>";
 
@@ -280,9 +278,8 @@ namespace AIS220_Device_Monitor
                 desObj.Key = System.Text.Encoding.ASCII.GetBytes(secretKey);
                 desObj.IV = System.Text.Encoding.ASCII.GetBytes(secretKey);
 
-                String sourceFile = sourceName;
                 //open the crypted file for reading...
-                using FileStream fsRead = new FileStream(sourceFile, FileMode.Open, FileAccess.Read);
+                using FileStream fsRead = new FileStream(Original_File_Path, FileMode.Open, FileAccess.Read);
                 //Create a decryptor and open as cryptstream
                 ICryptoTransform desdecrypt = desObj.CreateDecryptor();
                 using CryptoStream cryptostreamDecr = new CryptoStream(fsRead, desdecrypt, CryptoStreamMode.Read);
@@ -315,7 +312,7 @@ namespace AIS220_Device_Monitor
             String lenHex = IntToHex(len % 256, 2);
             String fullDataHex = blockHex + lenHex + HexData;
             ret = new Byte[HexData.Length / 2 + 6];
-            ret[0] = (Byte)'{';
+            ret[0] = APP_CONST.VERSION_UPGRADE_START_BYTE;
             for (; i < len + 3; i++)
             {
                 data = Convert.ToInt16(fullDataHex.Substring((i) * 2, 2), 16);
@@ -323,7 +320,7 @@ namespace AIS220_Device_Monitor
                 sum += data;
             }
             ret[len + 4] = (Byte)(sum % 256);
-            ret[len + 5] = (Byte)'}';
+            ret[len + 5] = APP_CONST.VERSION_UPGRADE_END_BYTE;
             return ret;
         }
         public String IntToHex(Int32 Value, Int32 Digits)
