@@ -93,7 +93,7 @@ namespace AIS220_Device_Monitor
                         if(!Process_Version_Upgrade_Protocol)
                         {
                             // Normal Communication With Configuration Application
-                            if(Process_LIN_Communication_Data_Byte(Buffer[0]))
+                            if(Process_Enet_Frame_Data_Byte(Buffer[0]))
                             {
                                 // New Valid Message Has Arrived
                                 if(Current_In_Message_CRC == Last_Message_Sent_CRC)
@@ -159,7 +159,7 @@ namespace AIS220_Device_Monitor
         /// 01 gives 3C, 02 gives 3E, 10 gives 10. Any other byte after 0x10 drops the frame.
         /// Returns true only when the stop byte closes a frame whose last byte is a valid checksum.
         /// </summary>
-        private static bool Process_LIN_Communication_Data_Byte(byte RcvdByte)
+        private static bool Process_Enet_Frame_Data_Byte(byte RcvdByte)
         {
             byte CheckSum = 0;
 
