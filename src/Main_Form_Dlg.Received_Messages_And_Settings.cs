@@ -328,54 +328,54 @@ namespace AIS220_Device_Monitor
                     Send_Command_Total_Retries = 0;
 
                     // Add Message into the messages list 
-                    List<byte> List1 = new List<byte>();
+                    List<byte> Message_Copy = new List<byte>();
                     // Data_List is stored as a separate list, so later changes to the caller's
                     // list do not alter the stored chunk.
                     for (int i = 0; i < Data_List.Count; i++)
-                        List1.Add(Data_List[i]);
-                    Recieved_Messages_List.Add(List1);
+                        Message_Copy.Add(Data_List[i]);
+                    Recieved_Messages_List.Add(Message_Copy);
 
                     // Check if this is the last message 
                     if (Parser.Is_Last_Message > 0)
                     {
                         // Copy All Data From All the Messages Into One List 
-                        List<byte> R1 = new List<byte>();
-                        // Index advances through R1 as each field is read. Every record is a fixed
-                        // 38 bytes: 2+4+4+4+2+1+4+4+4+2+2+1+4. Two parameters, for example, take
-                        // 76 bytes.
+                        List<byte> All_Messages_Data = new List<byte>();
+                        // Index advances through All_Messages_Data as each field is read. Every
+                        // record is a fixed 38 bytes: 2+4+4+4+2+1+4+4+4+2+2+1+4. Two parameters,
+                        // for example, take 76 bytes.
                         int Index = 0;
                         for (int i = 0; i < Recieved_Messages_List.Count; i++)
                         {
                             // Each stored chunk is parsed again in order, and the payloads are
                             // joined, so a record may span a message boundary.
                             Parser.Try_To_Parse_Message(Recieved_Messages_List[i], true, IS_ZALTAZO());
-                            R1.AddRange(Parser.Binary_Result_List);
+                            All_Messages_Data.AddRange(Parser.Binary_Result_List);
                         }
                         // Parse Data Into Parameter objects 
-                        if (R1.Count > 0)
+                        if (All_Messages_Data.Count > 0)
                         {
                             List<CAN_Engine_Parameter_Object> Params_List = new List<CAN_Engine_Parameter_Object>();
-                            // The loop runs until the bytes run out. It assumes R1 holds a whole
-                            // number of 38-byte records.
-                            while (Index < R1.Count)
+                            // The loop runs until the bytes run out. It assumes All_Messages_Data
+                            // holds a whole number of 38-byte records.
+                            while (Index < All_Messages_Data.Count)
                             {
                                 CAN_Engine_Parameter_Object Param = new CAN_Engine_Parameter_Object();
                                 // The field order here must match the device's record layout
                                 // exactly. Moving or resizing one field shifts every field after
                                 // it.
-                                Param.Parameter_ID = Global_Functions.Get_UINT16(R1, ref Index);
-                                Param.Header_ID = Global_Functions.Get_UINT32(R1, ref Index);
-                                Param.Parameter_Valid_Start_Range = Global_Functions.Get_INT32(R1, ref Index);
-                                Param.Parameter_Valid_End_Range = Global_Functions.Get_INT32(R1, ref Index);
-                                Param.Start_Bit = Global_Functions.Get_UINT16(R1, ref Index);
-                                Param.Bit_Count = Global_Functions.Get_BYTE(R1, ref Index);
-                                Param.Multiplying = Global_Functions.Get_UINT32(R1, ref Index);
-                                Param.Divide = Global_Functions.Get_UINT32(R1, ref Index);
-                                Param.Offset = Global_Functions.Get_INT32(R1, ref Index);
-                                Param.Filter_Mask = Global_Functions.Get_UINT16(R1, ref Index);
-                                Param.Filter_Value = Global_Functions.Get_UINT16(R1, ref Index);
-                                Param.Parameter_Flags = Global_Functions.Get_BYTE(R1, ref Index);
-                                Param.Trigger_Active_Value = Global_Functions.Get_INT32(R1, ref Index);
+                                Param.Parameter_ID = Global_Functions.Get_UINT16(All_Messages_Data, ref Index);
+                                Param.Header_ID = Global_Functions.Get_UINT32(All_Messages_Data, ref Index);
+                                Param.Parameter_Valid_Start_Range = Global_Functions.Get_INT32(All_Messages_Data, ref Index);
+                                Param.Parameter_Valid_End_Range = Global_Functions.Get_INT32(All_Messages_Data, ref Index);
+                                Param.Start_Bit = Global_Functions.Get_UINT16(All_Messages_Data, ref Index);
+                                Param.Bit_Count = Global_Functions.Get_BYTE(All_Messages_Data, ref Index);
+                                Param.Multiplying = Global_Functions.Get_UINT32(All_Messages_Data, ref Index);
+                                Param.Divide = Global_Functions.Get_UINT32(All_Messages_Data, ref Index);
+                                Param.Offset = Global_Functions.Get_INT32(All_Messages_Data, ref Index);
+                                Param.Filter_Mask = Global_Functions.Get_UINT16(All_Messages_Data, ref Index);
+                                Param.Filter_Value = Global_Functions.Get_UINT16(All_Messages_Data, ref Index);
+                                Param.Parameter_Flags = Global_Functions.Get_BYTE(All_Messages_Data, ref Index);
+                                Param.Trigger_Active_Value = Global_Functions.Get_INT32(All_Messages_Data, ref Index);
                                 Params_List.Add(Param);
                             }
                             // Update List In Gui 
@@ -413,32 +413,32 @@ namespace AIS220_Device_Monitor
                     // note we got a response and reset the retries 
                     Send_Command_Total_Retries = 0;
                     // Add Message 
-                    List<byte> List1 = new List<byte>();
+                    List<byte> Message_Copy = new List<byte>();
                     for (int i = 0; i < Data_List.Count; i++)
-                        List1.Add(Data_List[i]);
+                        Message_Copy.Add(Data_List[i]);
                     // Chunks stay here until the last message arrives.
                     // Reset_Communication_Variabels also clears this list.
-                    Logger_Data_Messages_List.Add(List1);
+                    Logger_Data_Messages_List.Add(Message_Copy);
                     // Check if this is the last message 
                     if (Parser.Is_Last_Message > 0)
                     {
                         // Copy All Data From All the Messages Into One List 
-                        List<byte> R1 = new List<byte>();
+                        List<byte> All_Messages_Data = new List<byte>();
                         int Index = 0;
                         for (int i = 0; i < Logger_Data_Messages_List.Count; i++)
                         {
                             Parser.Try_To_Parse_Message(Logger_Data_Messages_List[i], true, IS_ZALTAZO());
-                            R1.AddRange(Parser.Binary_Result_List);
+                            All_Messages_Data.AddRange(Parser.Binary_Result_List);
                         }
                         // The list is emptied right after reassembly, so a following read starts
                         // from nothing.
                         Logger_Data_Messages_List.Clear();
                         // Parse Data 
-                        if (R1.Count > 0)
+                        if (All_Messages_Data.Count > 0)
                         {
                             List<Device_Logger_Event_Object> Events_List = new List<Device_Logger_Event_Object>();
                             // Flow: Count Byte + packed events 
-                            byte Events_Count = Global_Functions.Get_BYTE(R1, ref Index);
+                            byte Events_Count = Global_Functions.Get_BYTE(All_Messages_Data, ref Index);
 
                             for (int Curr_Idx = 0; Curr_Idx < Events_Count; Curr_Idx++)
                             {
@@ -446,19 +446,19 @@ namespace AIS220_Device_Monitor
                                 // Each event has a 13-byte header, 1+1+1+4+4+2, followed by
                                 // Snapshot_Data_Len data bytes. For example, 2 events with 10 data
                                 // bytes each take 1 + 2*(13+10) = 47 bytes.
-                                Event_Object.Slot_Index               = Global_Functions.Get_BYTE(R1, ref Index);
-                                Event_Object.Is_Locked                = Global_Functions.Get_BYTE(R1, ref Index);
-                                Event_Object.Trigger_Type             = Global_Functions.Get_BYTE(R1, ref Index);
-                                Event_Object.Time_Zero_Timestamp_Min  = Global_Functions.Get_UINT32(R1, ref Index);
-                                Event_Object.Event_Sequence_Number    = Global_Functions.Get_UINT32(R1, ref Index);
-                                Event_Object.Snapshot_Data_Len        = Global_Functions.Get_UINT16(R1, ref Index);
+                                Event_Object.Slot_Index               = Global_Functions.Get_BYTE(All_Messages_Data, ref Index);
+                                Event_Object.Is_Locked                = Global_Functions.Get_BYTE(All_Messages_Data, ref Index);
+                                Event_Object.Trigger_Type             = Global_Functions.Get_BYTE(All_Messages_Data, ref Index);
+                                Event_Object.Time_Zero_Timestamp_Min  = Global_Functions.Get_UINT32(All_Messages_Data, ref Index);
+                                Event_Object.Event_Sequence_Number    = Global_Functions.Get_UINT32(All_Messages_Data, ref Index);
+                                Event_Object.Snapshot_Data_Len        = Global_Functions.Get_UINT16(All_Messages_Data, ref Index);
 
 
                                 // The data length comes from the header just read. A length of 0
                                 // adds no bytes, and the next event starts directly after the
                                 // header.
                                 for (int ByteIdx = 0; ByteIdx < Event_Object.Snapshot_Data_Len; ByteIdx++)
-                                    Event_Object.Snapshot_Data.Add(Global_Functions.Get_BYTE(R1, ref Index));
+                                    Event_Object.Snapshot_Data.Add(Global_Functions.Get_BYTE(All_Messages_Data, ref Index));
 
 
                                 Events_List.Add(Event_Object);
@@ -595,7 +595,7 @@ namespace AIS220_Device_Monitor
                             }
                             else
                             {
-                                Param_Result.Param_Last_Value = (long)Global_Functions.Get_INT32(Params_Events_Data_List, ref Index);
+                                Param_Result.Param_Last_Value = Global_Functions.Get_INT32(Params_Events_Data_List, ref Index);
                             }
 
                             DataGridViewRow Param_Row = null;
