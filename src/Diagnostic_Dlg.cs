@@ -42,17 +42,17 @@ namespace AIS220_Device_Monitor
 
             // Bit 0 of LastCommStatus is CAN, bit 1 is J1708, bit 2 is OBD; the bits are tested
             // one by one, so several buses can show at once. Example: 0x05 shows CAN and OBD.
-            if ((LastCommStatus & (ushort)0x01) > 0)
+            if ((LastCommStatus & 0x01) > 0)
             {
                 Cnbus_Communication_Pic.Visible = true;
             }
 
-            if ((LastCommStatus & (ushort)0x02) > 0)
+            if ((LastCommStatus & 0x02) > 0)
             {
-                J1708_Communication_Pic.Visible = true; ;
+                J1708_Communication_Pic.Visible = true;
             }
 
-            if((LastCommStatus & (ushort)0x04) > 0)
+            if((LastCommStatus & 0x04) > 0)
             {
                 OBD_Communication_Pic.Visible = true;
 
@@ -87,10 +87,10 @@ namespace AIS220_Device_Monitor
             }
             switch (Ignition_State)
             {
-                case (byte)0:
+                case 0:
                     Ignition_State_Result.Text = "Ignition Is Off";
                     break;
-                case (byte)1:
+                case 1:
                     Ignition_State_Result.Text = "Ignition Is On";
                     break;
                 // Any value other than 0 or 1 is shown as still waiting for debounce.

@@ -41,7 +41,7 @@ namespace AIS220_Device_Monitor
             // The StreamWriter constructor creates or truncates the file, so each save replaces
             // the whole file, not just the sections written.
             fS.AutoFlush = true;
-            fS.BaseStream.Position = (long)0;
+            fS.BaseStream.Position = 0;
 
             // Build parameters
             for (int i = 0; i < Params.Count; i++)

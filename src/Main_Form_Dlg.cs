@@ -161,7 +161,7 @@ namespace AIS220_Device_Monitor
 			// holds only this request.
 			Reset_Communication_Variabels();
 
-			Commands_List.Add(Message_Builder_Manager.Prepare_Read_Device_Logger_Command(IS_SEND_DATA_BINARY(), (byte)0, IS_FD_DEVICE()));
+			Commands_List.Add(Message_Builder_Manager.Prepare_Read_Device_Logger_Command(IS_SEND_DATA_BINARY(), 0, IS_FD_DEVICE()));
 
 			// The flag and the button lock are set only when a command was actually queued. With
 			// an empty list, an error is shown instead and the buttons stay enabled.
@@ -186,7 +186,7 @@ namespace AIS220_Device_Monitor
 			{
 				Reset_Communication_Variabels();
 
-				Commands_List.Add(Message_Builder_Manager.Prepare_Delete_Device_Logger_Command(IS_SEND_DATA_BINARY(), (byte)0, IS_FD_DEVICE()));
+				Commands_List.Add(Message_Builder_Manager.Prepare_Delete_Device_Logger_Command(IS_SEND_DATA_BINARY(), 0, IS_FD_DEVICE()));
 				if (Commands_List != null && Commands_List.Count > 0)
 				{
 					Send_Delete_Device_Logger_Command = true;
@@ -358,7 +358,7 @@ namespace AIS220_Device_Monitor
 			{
 				// The global settings are sent as one command built from the binary form of the
 				// object. The send flag below tells the communication loop which reply to expect.
-				Commands_List.Add(Message_Builder_Manager.Prepare_Send_Global_Parameters_Commands(GL.Get_Params_As_Binary_List(), IS_SEND_DATA_BINARY(), (byte)0, IS_FD_DEVICE()));
+				Commands_List.Add(Message_Builder_Manager.Prepare_Send_Global_Parameters_Commands(GL.Get_Params_As_Binary_List(), IS_SEND_DATA_BINARY(), 0, IS_FD_DEVICE()));
 				if (Commands_List != null && Commands_List.Count > 0)
 				{
 					Send_Update_Global_Parameters_Command = true;
@@ -375,7 +375,7 @@ namespace AIS220_Device_Monitor
 		{
 			Reset_Communication_Variabels();
 
-			Commands_List.Add(Message_Builder_Manager.Prepare_Load_Global_Parameters_Command(IS_SEND_DATA_BINARY(), (byte)0, IS_FD_DEVICE()));
+			Commands_List.Add(Message_Builder_Manager.Prepare_Load_Global_Parameters_Command(IS_SEND_DATA_BINARY(), 0, IS_FD_DEVICE()));
 			if (Commands_List != null && Commands_List.Count > 0)
 			{
 				Send_Load_Global_Parameters_Command = true;
@@ -397,7 +397,7 @@ namespace AIS220_Device_Monitor
 			{
 				Reset_Communication_Variabels();
 
-				Commands_List.Add(Message_Builder_Manager.Prepare_Set_To_Defaults_Command(IS_SEND_DATA_BINARY(), (byte)0, IS_FD_DEVICE()));
+				Commands_List.Add(Message_Builder_Manager.Prepare_Set_To_Defaults_Command(IS_SEND_DATA_BINARY(), 0, IS_FD_DEVICE()));
 				if (Commands_List != null && Commands_List.Count > 0)
 				{
 					Send_Set_To_Defaults_Command = true;

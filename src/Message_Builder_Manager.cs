@@ -234,7 +234,7 @@ namespace AIS220_Device_Monitor
                 tx_String += ((Byte)3).ToString("X2");
                 tx_String += ((Byte)232).ToString("X2");               
             }
-            return tx_String; ;
+            return tx_String;
         }
         public static String Prepare_Delete_Device_Logger_Command(Boolean Binary, byte DeviceID, Boolean Is_FDCan_Device)
         {
