@@ -21,7 +21,7 @@ namespace AIS220_Device_Monitor
         /// Despite its name, this is a case-insensitive ordinal comparison, used for every label
         /// and trigger keyword match.
         /// </summary>
-        private const StringComparison Ordinal = StringComparison.OrdinalIgnoreCase;
+        private const StringComparison Ordinal_Ignore_Case = StringComparison.OrdinalIgnoreCase;
 
         /// <summary>
         /// Samples and the parameter list are prepared before the fill and build steps, which all
@@ -101,7 +101,7 @@ namespace AIS220_Device_Monitor
         {
             foreach (EDR_Parameter_Object P in EDR_Parameters_List)
             {
-                if (P.Label != null && P.Label.IndexOf(Keyword, Ordinal) >= 0)
+                if (P.Label != null && P.Label.IndexOf(Keyword, Ordinal_Ignore_Case) >= 0)
                 {
                     return P;
                 }
@@ -120,13 +120,13 @@ namespace AIS220_Device_Monitor
         {
             string Desc = Global_Functions.Get_EDR_Trigger_Type_Description(Event_Object.Trigger_Type);
 
-            if (Desc.IndexOf("ABS", Ordinal) >= 0) { return Find_Parameter_By_Label_Contains("ABS"); }
-            if (Desc.IndexOf("AEB", Ordinal) >= 0) { return Find_Parameter_By_Label_Contains("AEB"); }
-            if (Desc.IndexOf("Stability", Ordinal) >= 0) { return Find_Parameter_By_Label_Contains("Stability"); }
-            if (Desc.IndexOf("SRS", Ordinal) >= 0 || Desc.IndexOf("Airbag", Ordinal) >= 0) { return Find_Parameter_By_Label_Contains("Longitudinal Acceleration"); }
-            if (Desc.IndexOf("Parking Brake", Ordinal) >= 0) { return Find_Parameter_By_Label_Contains("Parking Brake"); }
-            if (Desc.IndexOf("Master", Ordinal) >= 0) { return Find_Parameter_By_Label_Contains("Master Control"); }
-            if (Desc.IndexOf("Sudden", Ordinal) >= 0 || Desc.IndexOf("Braking", Ordinal) >= 0 || Desc.IndexOf("Deceleration", Ordinal) >= 0) { return Find_Parameter_By_Label_Contains("Longitudinal Acceleration"); }
+            if (Desc.IndexOf("ABS", Ordinal_Ignore_Case) >= 0) { return Find_Parameter_By_Label_Contains("ABS"); }
+            if (Desc.IndexOf("AEB", Ordinal_Ignore_Case) >= 0) { return Find_Parameter_By_Label_Contains("AEB"); }
+            if (Desc.IndexOf("Stability", Ordinal_Ignore_Case) >= 0) { return Find_Parameter_By_Label_Contains("Stability"); }
+            if (Desc.IndexOf("SRS", Ordinal_Ignore_Case) >= 0 || Desc.IndexOf("Airbag", Ordinal_Ignore_Case) >= 0) { return Find_Parameter_By_Label_Contains("Longitudinal Acceleration"); }
+            if (Desc.IndexOf("Parking Brake", Ordinal_Ignore_Case) >= 0) { return Find_Parameter_By_Label_Contains("Parking Brake"); }
+            if (Desc.IndexOf("Master", Ordinal_Ignore_Case) >= 0) { return Find_Parameter_By_Label_Contains("Master Control"); }
+            if (Desc.IndexOf("Sudden", Ordinal_Ignore_Case) >= 0 || Desc.IndexOf("Braking", Ordinal_Ignore_Case) >= 0 || Desc.IndexOf("Deceleration", Ordinal_Ignore_Case) >= 0) { return Find_Parameter_By_Label_Contains("Longitudinal Acceleration"); }
 
             return Find_Parameter_By_Label_Contains("Longitudinal Acceleration");
         }
